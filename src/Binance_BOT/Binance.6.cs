@@ -1,0 +1,124 @@
+using Binance_BOT;
+using Metadata;
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Security.Cryptography;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using WebSocketSharp;
+
+namespace Binance_BOT
+{
+    public partial class Binance
+    {
+        /// <summary>
+        /// Always returns true, so callers cannot tell a load from a cleared state; they must check
+        /// the lookups for null instead.
+        /// </summary>
+        public async static Task<bool> isFilter()
+        {
+            string prefix = "";
+            string str_uri = apiPath + StringTable.Lookup(2784);
+            string exchangeInfoFilters = await SendSignedRequest(prefix, str_uri);
+            // An empty reply is treated like a failure: every lookup is set to null rather than
+            // left holding older values.
+            if ((float)exchangeInfoFilters.Length < 1f)
+            {
+                Binance.precision = null;
+                Binance.details = null;
+                Binance.details2 = null;
+                Binance.price_precision = null;
+                Binance.min = null;
+                Binance.minNotional = null;
+                return true;
+            }
+
+            // A reply reporting the request timestamp as ahead of server time carries no symbol
+            // data, so the lookups are cleared.
+            if (exchangeInfoFilters.IndexOf("timestamp is ahead") >= 0)
+            {
+                Binance.precision = null;
+                Binance.details = null;
+                Binance.details2 = null;
+                Binance.price_precision = null;
+                Binance.min = null;
+                Binance.minNotional = null;
+                return true;
+            }
+
+            Dictionary<string, string> dictionary = new Dictionary<string, string>();
+            Dictionary<string, string> dictionary2 = new Dictionary<string, string>();
+            Dictionary<string, double> dictionary3 = new Dictionary<string, double>();
+            Dictionary<string, double> dictionary4 = new Dictionary<string, double>();
+            Dictionary<string, double> dictionary5 = new Dictionary<string, double>();
+            Dictionary<string, double> dictionary6 = new Dictionary<string, double>();
+            try
+            {
+                // A parse failure or a missing Symbols or Filters list throws and lands in the
+                // catch below, which clears everything.
+                InfoX infoX = JsonConvert.DeserializeObject<InfoX>(exchangeInfoFilters);
+                if (infoX.Symbols.Count <= 0)
+                {
+                    Binance.details = null;
+                    Binance.precision = null;
+                    Binance.price_precision = null;
+                    Binance.details2 = null;
+                    Binance.min = null;
+                    Binance.minNotional = null;
+                    return true;
+                }
+
+                // Dictionary.Add throws on a repeated symbol, or on a second filter of the same
+                // type for one symbol, which discards the whole load.
+                for (int i = 0; i < infoX.Symbols.Count; i++)
+                {
+                    dictionary.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), System.Convert.ToString(infoX.Symbols[i].BaseAssetPrecision));
+                    dictionary2.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), System.Convert.ToString(infoX.Symbols[i].QuotePrecision));
+                    for (int j = 0; j < System.Convert.ToInt32(infoX.Symbols[i].Filters.Count); j++)
+                    {
+                        if (System.Convert.ToString(infoX.Symbols[i].Filters[j].FilterType) == "LOT_SIZE")
+                        {
+                            dictionary5.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filters[j].MinQty);
+                        }
+
+                        if (System.Convert.ToString(infoX.Symbols[i].Filters[j].FilterType) == "MIN_NOTIONAL")
+                        {
+                            dictionary6.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filters[j].MinNotional);
+                        }
+
+                        if (System.Convert.ToString(infoX.Symbols[i].Filters[j].FilterType) == "PRICE_FILTER")
+                        {
+                            // The price step goes into precision and the minimum price into
+                            // price_precision.
+                            dictionary3.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filters[j].TickSize);
+                            dictionary4.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filters[j].MinPrice);
+                        }
+                    }
+                }
+
+                // The six lookups are only published after every symbol parsed, so readers never
+                // see a partly filled set.
+                Binance.details = dictionary;
+                Binance.precision = dictionary3;
+                Binance.price_precision = dictionary4;
+                Binance.details2 = dictionary2;
+                Binance.min = dictionary5;
+                Binance.minNotional = dictionary6;
+                return true;
+            }
+            catch
+            {
+                Binance.details = null;
+                Binance.precision = null;
+                Binance.price_precision = null;
+                Binance.details2 = null;
+                Binance.min = null;
+                Binance.minNotional = null;
+                return true;
+            }
+        }
+    }
+}

@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using System.Net.Http;
+using System.Net.Http.Headers;
+
+namespace Binance_BOT
+{
+    public partial class Binance
+    {
+        public async Task<Depth> GetDepth(String symbol)
+        {
+            string query = "symbol=" + symbol + "&limit=500";
+            string queryString = apiPath + "/api/v1/depth?" + query;
+            string answer = await SendSignedRequest(query, queryString);
+
+            if (answer.Length < 4)
+            {
+                // return null on error
+                return null;
+            }
+
+            // Substring(0, 14) throws if the answer is 4 to 13 characters long; the check above
+            // only guards lengths under 4.
+            if (String.Equals(answer.Substring(0, 14), "{\"code\":-1003,"))
+            {
+                // ban, return null
+                return null;
+            }
+
+            // Replace works on the whole text, so a "bids" inside any other key or value is
+            // renamed as well.
+            answer = answer.Replace("bids", "Bids");
+            Dictionary<String, double> dic = new Dictionary<String, double>();
+            LevelII levelII = JsonConvert.DeserializeObject<LevelII>(answer);
+            // A book with either side empty returns null, the same result as a failed request.
+            if (levelII == null || levelII.Bids == null || levelII.Bids.Count == 0 || levelII.Asks == null || levelII.Asks.Count == 0) return null;
+            // Запишем биды в модель Depth
+            List<Quote> bids = new List<Quote>();
+            for (int i = 0; i < levelII.Bids.Count; i++)
+            {
+                Quote s = new Quote();
+                // A failed TryParse leaves the field at 0, so a bad price or size becomes 0
+                // instead of dropping the level.
+                Double.TryParse(levelII.Bids[i][0], out s.Price);
+                Double.TryParse(levelII.Bids[i][1], out s.Size);
+                bids.Add(s);
+            }
+            // Запишем аски
+            List<Quote> asks = new List<Quote>();
+            for (int i = 0; i < levelII.Asks.Count; i++)
+            {
+                Quote s = new Quote();
+                Double.TryParse(levelII.Asks[i][0], out s.Price);
+                Double.TryParse(levelII.Asks[i][1], out s.Size);
+                asks.Add(s);
+            }
+            Depth depth = new Depth();
+            depth.Bids = bids;
+            depth.Asks = asks;
+            return depth;
+        }
+
+
+
+        private string SHA256Encrypt(string message, string secret)
+        {
+            System.Security.Cryptography.HMACSHA256 hmac = new System.Security.Cryptography.HMACSHA256(System.Text.Encoding.UTF8.GetBytes(secret));
+            // Hex digits come out uppercase, two per byte, with the dashes removed, so a 32-byte
+            // HMAC gives a 64-character signature.
+            return BitConverter.ToString(hmac.ComputeHash(Encoding.UTF8.GetBytes(message))).Replace("-", "");
+        }
+
+        // Отмена ордера
+        public async Task<string> CancelOrder(string Symbol, Int64 OrderId, string API_KEY, string SECRET_KEY)
+        {
+            // The work runs on a thread-pool thread, so the UI thread is not used for signing or
+            // for the request.
+            return await Task.Run(async () =>
+            {
+                string query = "/api/v3/order";
+                string queryString = "symbol=" + Symbol +
+                    "&orderId=" + OrderId +
+                    "&recvWindow=" + "5000" +
+                    "&timestamp=" + GetTimestamp().ToString();
+                // The signature covers exactly the parameters built so far in this order;
+                // everything added after it is left out of the signed text.
+                String signature = SHA256Encrypt(queryString, SECRET_KEY);
+                queryString += "&signature=" + signature;
+                string answer = await SendSignedRequest(queryString, API_KEY);
+                return answer;
+            });
+        }
+
+        // Получение списока открытых ордеров
+        public async Task<List<OpenOrders>> GetOpenOrders(string API_KEY, string SECRET_KEY)
+        {
+            return await Task.Run(async () =>
+            {
+                string query = "/api/v3/openOrders";
+                string queryString = "recvWindow=" + "5000" +
+                                   "&timestamp=" + GetTimestamp().ToString();
+                String signature = SHA256Encrypt(queryString, SECRET_KEY);
+                queryString += "&signature=" + signature;
+                string answer = await SendSignedRequest(queryString, API_KEY);
+                // An error body that is not a JSON array throws here, and Task.Run passes that
+                // exception to the caller.
+                List<OpenOrders> list = JsonConvert.DeserializeObject<List<OpenOrders>>(answer);
+                // An empty list and a null result both return null, so callers cannot tell "no
+                // orders" apart from a failure.
+                if (list != null && list.Count > 0)
+                {
+                    return list;
+                }
+                return null;
+            });
+        }
+
+        // Запрос на создание/продление ListenKey
+        public async Task<string> GetListenKey()
+        {
+            string SECRET_KEY = "";
+            string queryString = apiPath + "access_token=" + SECRET_KEY;
+            string answer = await SendSignedRequestWithExtra(SECRET_KEY, queryString, "POST");
+            if (answer.Length < 2) return "";
+            // The length check allows 2 to 13 characters, and Substring(0, 14) throws on those
+            // before the try block is reached.
+            if (String.Equals(answer.Substring(0, 14), "{\"code\":-1003,")) return "";
+            try
+            {
+                // Deserialize errors return an empty string, the same value used for a ban or a
+                // short answer.
+                ListenKey listenKey = JsonConvert.DeserializeObject<ListenKey>(answer);
+                if (listenKey == null) return "";
+                return listenKey.listenKey;
+            }
+            catch
+            {
+                return "";
+            }
+        }
+
+        // Продление ListenKey
+        public async Task<string> KeepListenKey(string listenKey)
+        {
+            string apiKey = "";
+            string url = apiPath + "?listenKey=" + listenKey;
+            string answer = await SendSignedRequestWithExtra(apiKey, url, "PUT");
+            return answer;
+        }
+
+        // Delete Listen Key (USER_STREAM)
+        public async Task<string> DeleteListenKey(string API_KEY, string ListenKey)
+        {
+            return await Task.Run(async () =>
+            {
+                string SECRET_KEY = "";
+                string queryString = "access_token=" + API_KEY + "&listenKey=" + ListenKey;
+                string answer = await SendSignedRequest(queryString, queryString);
+                return answer;
+            });
+        }
+
+        public async Task<Wallet> GetWallet(string API_KEY, string SECRET_KEY)
+        {
+            return await Task.Run(async () =>
+            {
+                string query = "/api/v3/account";
+                string queryString = "recvWindow=" + "5000" +
+                    "&timestamp=" + GetTimestamp().ToString();
+                String signature = SHA256Encrypt(queryString, SECRET_KEY);
+                queryString += "&signature=" + signature;
+                string answer = await SendSignedRequest(queryString, API_KEY);
+
+                // Renaming updateTime to isCoinUpdate changes every occurrence in the text,
+                // including inside balance entries.
+                answer = answer.Replace("updateTime", "isCoinUpdate");
+                answer = answer.Replace("balances", "Balances");
+                // This runs after the renames, so the 40-character limit applies to the rewritten
+                // text; anything shorter returns null before deserializing.
+                if (answer.Length < 40) return null;
+
+                Wallet wallet = JsonConvert.DeserializeObject<Wallet>(answer);
+                return wallet;
+            });
+        }
+
+    }
+}

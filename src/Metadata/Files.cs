@@ -1,0 +1,25 @@
+namespace Metadata
+{
+    internal sealed class Fjord
+    {
+        internal static string Label;
+    }
+    internal sealed class Lattice
+    {
+        /// <summary>
+        /// Null until assigned, since no initializer exists; keys are trading pair strings.
+        /// </summary>
+        internal static System.Collections.Generic.Dictionary<string, double> PriceTable;
+    }
+    internal sealed class Vertex
+    {
+        /// <summary>
+        /// Starts null; every reader must tolerate that before assignment.
+        /// </summary>
+        internal static System.Collections.Generic.List<Binance_BOT.Binance.OpenOrders> PendingOrders;
+    }
+    internal sealed class Lathe
+    {
+        internal static string[] Symbols;
+    }
+}
