@@ -113,6 +113,9 @@ namespace Binance_BOT
             [JsonProperty("baseAssetPrecision")]
             public int Pricission { get; set; }
 
+            [JsonProperty("quotePrecision")]
+            public int QuotePrecision { get; set; }
+
             [JsonProperty("filters")]
             public List<Filter> Filter { get; set; }
         }
@@ -131,6 +134,9 @@ namespace Binance_BOT
 
             [JsonProperty("tickSize")]
             public double Tick { get; set; }
+
+            [JsonProperty("minPrice")]
+            public double MinPrice { get; set; }
 
             [JsonProperty("minQty")]
             public double Min { get; set; }
@@ -194,7 +200,7 @@ namespace Binance_BOT
         /// </summary>
         public class Quote
         {
-            public double Rate { get; set; }
+            public double Price { get; set; }
             public double Quantity { get; set; }
         }
 

@@ -79,7 +79,7 @@ namespace Binance_BOT
             try
             {
                 Connect connect = JsonConvert.DeserializeObject<Connect>(getMarketData);
-                double serverTime = connect.serverTime;
+                double serverTime = connect.ServerTime;
                 return serverTime.ToString();
             }
             catch

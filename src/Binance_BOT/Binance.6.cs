@@ -75,26 +75,26 @@ namespace Binance_BOT
                 // type for one symbol, which discards the whole load.
                 for (int i = 0; i < infoX.Symbols.Count; i++)
                 {
-                    dictionary.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), System.Convert.ToString(infoX.Symbols[i].BaseAssetPrecision));
+                    dictionary.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), System.Convert.ToString(infoX.Symbols[i].Pricission));
                     dictionary2.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), System.Convert.ToString(infoX.Symbols[i].QuotePrecision));
-                    for (int j = 0; j < System.Convert.ToInt32(infoX.Symbols[i].Filters.Count); j++)
+                    for (int j = 0; j < System.Convert.ToInt32(infoX.Symbols[i].Filter.Count); j++)
                     {
-                        if (System.Convert.ToString(infoX.Symbols[i].Filters[j].FilterType) == "LOT_SIZE")
+                        if (System.Convert.ToString(infoX.Symbols[i].Filter[j].Type) == "LOT_SIZE")
                         {
-                            dictionary5.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filters[j].MinQty);
+                            dictionary5.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filter[j].Min);
                         }
 
-                        if (System.Convert.ToString(infoX.Symbols[i].Filters[j].FilterType) == "MIN_NOTIONAL")
+                        if (System.Convert.ToString(infoX.Symbols[i].Filter[j].Type) == "MIN_NOTIONAL")
                         {
-                            dictionary6.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filters[j].MinNotional);
+                            dictionary6.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filter[j].MinNotional);
                         }
 
-                        if (System.Convert.ToString(infoX.Symbols[i].Filters[j].FilterType) == "PRICE_FILTER")
+                        if (System.Convert.ToString(infoX.Symbols[i].Filter[j].Type) == "PRICE_FILTER")
                         {
                             // The price step goes into precision and the minimum price into
                             // price_precision.
-                            dictionary3.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filters[j].TickSize);
-                            dictionary4.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filters[j].MinPrice);
+                            dictionary3.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filter[j].Tick);
+                            dictionary4.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filter[j].MinPrice);
                         }
                     }
                 }

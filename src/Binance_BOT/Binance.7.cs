@@ -14,7 +14,7 @@ namespace Binance_BOT
         public async Task<Depth> GetDepth(String symbol)
         {
             string query = "symbol=" + symbol + "&limit=500";
-            string queryString = apiPath + "/api/v1/depth?" + query;
+            string queryString = apiPath + "v1/depth?" + query;
             string answer = await SendSignedRequest(query, queryString);
 
             if (answer.Length < 4)
@@ -43,10 +43,8 @@ namespace Binance_BOT
             for (int i = 0; i < levelII.Bids.Count; i++)
             {
                 Quote s = new Quote();
-                // A failed TryParse leaves the field at 0, so a bad price or size becomes 0
-                // instead of dropping the level.
-                Double.TryParse(levelII.Bids[i][0], out s.Price);
-                Double.TryParse(levelII.Bids[i][1], out s.Size);
+                s.Price = levelII.Bids[i][0];
+                s.Quantity = levelII.Bids[i][1];
                 bids.Add(s);
             }
             // Запишем аски
@@ -54,8 +52,8 @@ namespace Binance_BOT
             for (int i = 0; i < levelII.Asks.Count; i++)
             {
                 Quote s = new Quote();
-                Double.TryParse(levelII.Asks[i][0], out s.Price);
-                Double.TryParse(levelII.Asks[i][1], out s.Size);
+                s.Price = levelII.Asks[i][0];
+                s.Quantity = levelII.Asks[i][1];
                 asks.Add(s);
             }
             Depth depth = new Depth();
@@ -85,7 +83,7 @@ namespace Binance_BOT
                 string queryString = "symbol=" + Symbol +
                     "&orderId=" + OrderId +
                     "&recvWindow=" + "5000" +
-                    "&timestamp=" + GetTimestamp().ToString();
+                    "&timestamp=" + await TimeStamp();
                 // The signature covers exactly the parameters built so far in this order;
                 // everything added after it is left out of the signed text.
                 String signature = SHA256Encrypt(queryString, SECRET_KEY);
@@ -102,7 +100,7 @@ namespace Binance_BOT
             {
                 string query = "/api/v3/openOrders";
                 string queryString = "recvWindow=" + "5000" +
-                                   "&timestamp=" + GetTimestamp().ToString();
+                                   "&timestamp=" + await TimeStamp();
                 String signature = SHA256Encrypt(queryString, SECRET_KEY);
                 queryString += "&signature=" + signature;
                 string answer = await SendSignedRequest(queryString, API_KEY);
@@ -143,15 +141,6 @@ namespace Binance_BOT
             }
         }
 
-        // Продление ListenKey
-        public async Task<string> KeepListenKey(string listenKey)
-        {
-            string apiKey = "";
-            string url = apiPath + "?listenKey=" + listenKey;
-            string answer = await SendSignedRequestWithExtra(apiKey, url, "PUT");
-            return answer;
-        }
-
         // Delete Listen Key (USER_STREAM)
         public async Task<string> DeleteListenKey(string API_KEY, string ListenKey)
         {
@@ -170,7 +159,7 @@ namespace Binance_BOT
             {
                 string query = "/api/v3/account";
                 string queryString = "recvWindow=" + "5000" +
-                    "&timestamp=" + GetTimestamp().ToString();
+                    "&timestamp=" + await TimeStamp();
                 String signature = SHA256Encrypt(queryString, SECRET_KEY);
                 queryString += "&signature=" + signature;
                 string answer = await SendSignedRequest(queryString, API_KEY);

@@ -28,6 +28,8 @@ namespace Binance_BOT
 
         public partial class Symbols
         {
+            private double price;
+
             [JsonProperty("symbol")]
             public string Symbol { get; set; }
         }
@@ -51,7 +53,7 @@ namespace Binance_BOT
         /// </summary>
         public static async Task<string> GenerateTimeStamp()
         {
-            var tetl = Network.Get("https://api.binance.com/api/v1/time", "");
+            var tetl = Network.Get(apiPath + "v1/time", "");
             var tetl2 = (Connect)JsonConvert.DeserializeObject<Connect>(tetl);
             // "F0" writes the millisecond value as a plain integer with no exponent or decimals,
             // so 1.5e12 becomes "1500000000000".
@@ -60,7 +62,7 @@ namespace Binance_BOT
 
         public static async Task<string> TestConnection()
         {
-            var url = "https://api.binance.com/api/v1/ping";
+            var url = apiPath + "v1/ping";
 
             try
             {
@@ -86,11 +88,11 @@ namespace Binance_BOT
         /// Any exception is turned into the literal string "error". Callers that parse the result
         /// as JSON will then throw while parsing.
         /// </summary>
-        private static async Task<string> SendSignedRequest(string url, string url2 = "")
+        private static async Task<string> SendSignedRequest(string url)
         {
             try
             {
-                return Network.Get(url, url2);
+                return Network.Get(url, "");
             }
             catch (Exception ex)
             {
@@ -99,14 +101,14 @@ namespace Binance_BOT
         }
 
         /// <summary>
-        /// Both branches return "error", so a caller cannot tell a 400 response from any other
-        /// failure.
+        /// Non-empty data goes out signed with Secret; url2 is the HTTP method. Both branches
+        /// return "error", so a caller cannot tell a 400 response from any other failure.
         /// </summary>
         private static async Task<string> SendSignedRequestWithExtra(string url, string data, string url2 = "")
         {
             try
             {
-                return Network.Post(url, data, url2);
+                return Network.Post(url, data == "" ? data : data + "&signature=" + GenerateSignature(Secret, data), url2);
             }
             catch (Exception ex)
             {
@@ -116,7 +118,7 @@ namespace Binance_BOT
             }
         }
 
-        private static string apiPath = "NEWY";
+        public static string apiPath = "https://api.binance.com/api/";
 
         #region Sellorders
 
@@ -124,7 +126,7 @@ namespace Binance_BOT
         {
             // There is no try here, so an "error" result makes DeserializeObject throw out to the
             // caller.
-            var quotes = await Binance.SendSignedRequest("https://api.binance.com/api/v1/ticker/allBookTickers");
+            var quotes = await Binance.SendSignedRequest(apiPath + "v1/ticker/allBookTickers");
             List<Quotes> l = JsonConvert.DeserializeObject<List<Quotes>>(quotes);
             return (l);
         }
@@ -146,7 +148,7 @@ namespace Binance_BOT
 
         public static async Task<List<SymbolDetails>> GetSymbolDetails()
         {
-            var symbol_details = await Binance.SendSignedRequest("https://api.binance.com/api/v1/exchangeInfo");
+            var symbol_details = await Binance.SendSignedRequest(apiPath + "v1/exchangeInfo");
             JObject json = JObject.Parse(symbol_details);
             // Only the "symbols" array of the response is mapped. If the key is missing, the
             // indexer returns null and ToString throws.
@@ -167,18 +169,17 @@ namespace Binance_BOT
             Dictionary<string, double> l = new Dictionary<string, double>();
             string timestamp = await GenerateTimeStamp();
 
-            string url2 = await SendSignedRequestWithExtra("https://api.binance.com/api/v3/account",
-                "", "");
+            string url2 = await SendSignedRequestWithExtra(apiPath + "v3/account",
+                "timestamp=" + timestamp, "GET");
             try
             {
-                Account account = JsonConvert.DeserializeObject<Account>(url2);
+                AccountInfo account = JsonConvert.DeserializeObject<AccountInfo>(url2);
 
-                foreach (var symbol in account.balances)
+                foreach (var symbol in account.Balance)
                 {
-                    // AllowDecimalPoint without a culture parses with the current culture. A
-                    // duplicate asset makes Add throw, and the catch then keeps the entries added
+                    // A duplicate asset makes Add throw, and the catch then keeps the entries added
                     // so far.
-                    l.Add(symbol.asset, (double.Parse(symbol.free, System.Globalization.NumberStyles.AllowDecimalPoint)));
+                    l.Add(symbol.Symbol, symbol.Free);
                 }
             }
             catch (Exception ex)
@@ -195,17 +196,17 @@ namespace Binance_BOT
             Dictionary<string, double> l = new Dictionary<string, double>();
             string timestamp = await GenerateTimeStamp();
             
-            string url2 = await SendSignedRequestWithExtra("https://api.binance.com/api/v3/account",
-               "", "");
+            string url2 = await SendSignedRequestWithExtra(apiPath + "v3/account",
+               "timestamp=" + timestamp, "GET");
             try
             {
-                Account account = JsonConvert.DeserializeObject<Account>(url2);
+                AccountInfo account = JsonConvert.DeserializeObject<AccountInfo>(url2);
 
-                foreach (var symbol in account.balances)
+                foreach (var symbol in account.Balance)
                 {
                     // The total counts both free and locked funds: free 1.5 plus locked 0.5 gives
                     // 2.
-                    l.Add(symbol.asset, (double.Parse(symbol.free) + double.Parse(symbol.locked)));
+                    l.Add(symbol.Symbol, symbol.Free + symbol.Locked);
                 }
             }
             catch (Exception ex)
@@ -218,20 +219,20 @@ namespace Binance_BOT
 
         public static async Task<bool> GetSymbolDetailsFull()
         {
-            var symbol_details = await Binance.SendSignedRequest("https://api.binance.com/api/v1/exchangeInfo");
+            var symbol_details = await Binance.SendSignedRequest(apiPath + "v1/exchangeInfo");
             JObject json = JObject.Parse(symbol_details);
 
-            var precisions = JsonConvert.DeserializeObject<List<Filters>>(json["symbols"].ToString());
+            var precisions = JsonConvert.DeserializeObject<List<SymbolDetailsX>>(json["symbols"].ToString());
             foreach (var pre in precisions)
             {
-                // These dictionaries are never cleared, so a second call hits Add with existing
-                // symbols and throws ArgumentException.
-                precision.Add(pre.symbol, Math.Round(
-                    Math.Log10(double.Parse(pre.filters[2].stepSize.ToString(), CultureInfo.InvariantCulture)), MidpointRounding.AwayFromZero));
-                price_precision.Add(pre.symbol, Math.Round(
-                    Math.Log10(double.Parse(pre.filters[0].tickSize.ToString(), CultureInfo.InvariantCulture)), MidpointRounding.AwayFromZero));
-                min.Add(pre.symbol, double.Parse(pre.filters[2].minQty, CultureInfo.InvariantCulture));
-                minNotional.Add(pre.symbol, double.Parse(pre.filters[3].minNotional, CultureInfo.InvariantCulture));
+                // These dictionaries are never cleared; a second call overwrites each symbol's
+                // entries by key.
+                precision[pre.Symbol] = Math.Round(
+                    Math.Log10(pre.Filter[2].Step), MidpointRounding.AwayFromZero);
+                price_precision[pre.Symbol] = Math.Round(
+                    Math.Log10(pre.Filter[0].Tick), MidpointRounding.AwayFromZero);
+                min[pre.Symbol] = pre.Filter[2].Min;
+                minNotional[pre.Symbol] = pre.Filter[3].MinNotional;
             }
             return (true);
         }
@@ -242,15 +243,16 @@ namespace Binance_BOT
         public static async Task<string> SendOrder(string symbol, string side, string type, double quantity, double price)
         {
             string timestamp = await GenerateTimeStamp();
-            string url2 = await SendSignedRequestWithExtra("https://api.binance.com/api/v3/order",                 
-                "", "");
+            string url2 = await SendSignedRequestWithExtra(apiPath + "v3/order",
+                "symbol=" + symbol + "&side=" + side + "&type=" + type + "&timeInForce=GTC&quantity=" + quantity.ToString(CultureInfo.InvariantCulture)
+                + "&price=" + price.ToString(CultureInfo.InvariantCulture) + "&timestamp=" + timestamp, "POST");
             return (url2);
         }
         public static async Task<string> SendOrderMKT(string symbol, string side, double quantity)
         {
             string timestamp = await GenerateTimeStamp();
-            string url2 = await SendSignedRequestWithExtra("https://api.binance.com/api/v3/order",
-               "", "");
+            string url2 = await SendSignedRequestWithExtra(apiPath + "v3/order",
+               "symbol=" + symbol + "&side=" + side + "&type=MARKET&quantity=" + quantity.ToString(CultureInfo.InvariantCulture) + "&timestamp=" + timestamp, "POST");
             return (url2);
         }
         #endregion
@@ -259,7 +261,7 @@ namespace Binance_BOT
         {
             try
             {
-                var qq = await SendSignedRequest("https://api.binance.com/api/v1/depth?symbol=" + symbol);
+                var qq = await SendSignedRequest(apiPath + "v1/depth?symbol=" + symbol);
 
                 // The response may hold any JSON, and a failure yields null rather than an
                 // exception.
@@ -280,8 +282,8 @@ namespace Binance_BOT
 
             try
             {
-                string url2 = await SendSignedRequestWithExtra("https://api.binance.com/api/v3/account",                    
-                   "", "");
+                string url2 = await SendSignedRequestWithExtra(apiPath + "v3/account",
+                   "timestamp=" + timestamp, "GET");
                 return (JsonConvert.DeserializeObject<Wallet>(url2));
             }
             catch (Exception ex)
@@ -297,8 +299,8 @@ namespace Binance_BOT
             string timestamp = await GenerateTimeStamp();
             try
             {
-                string url2 = await SendSignedRequestWithExtra("https://api.binance.com/api/v3/openOrders",
-                   "", "");
+                string url2 = await SendSignedRequestWithExtra(apiPath + "v3/openOrders",
+                   "timestamp=" + timestamp, "GET");
                 // The result is expected to be a JSON array, and an object-shaped error body makes
                 // this line throw.
                 List<OpenOrders> op = JsonConvert.DeserializeObject<List<OpenOrders>>(url2);
@@ -315,35 +317,35 @@ namespace Binance_BOT
         public static async Task<string> CancelOrder(string symbol, long ordID)
         {
             string timestamp = await GenerateTimeStamp();
-            string url2 = await SendSignedRequestWithExtra("https://api.binance.com/api/v3/order",
-                    "", "");
+            string url2 = await SendSignedRequestWithExtra(apiPath + "v3/order",
+                    "symbol=" + symbol + "&orderId=" + ordID + "&timestamp=" + timestamp, "DELETE");
             return (url2);
         }
 
         public static async Task<string> CreateListenKey()
         {
-            var data = await SendSignedRequestWithExtra("https://api.binance.com/api/v1/userDataStream", "");
+            var data = await SendSignedRequestWithExtra(apiPath + "v1/userDataStream", "", "POST");
             return (data);
         }
         public static async Task<string> KeepListenKey(string key)
         {
             // The listen key is sent as form data in the body.
-            var data = await SendSignedRequestWithExtra("https://api.binance.com/api/v1/userDataStream", "listenKey=" + key);
+            var data = await SendSignedRequestWithExtra(apiPath + "v1/userDataStream", "listenKey=" + key, "PUT");
             return (data);
         }
         public static async Task<string> DeleteListenKey(string key)
         {
             // The listen key goes in the query string, and the API key is sent as a JSON body. The
             // final argument is passed through to WebRequestHelper.Delete unchanged.
-            var data = await WebRequestHelper.Delete("https://api.binance.com/api/v1/userDataStream?listenKey=" + key, "{\"apiKey\":\"" + ApiKey + "\"}", 0);
+            var data = await WebRequestHelper.Delete(apiPath + "v1/userDataStream?listenKey=" + key, "{\"apiKey\":\"" + ApiKey + "\"}", 0);
             return (data);
         }
 
         public static async Task<bool> GetBalancesAll()
         {
-            // Balances are loaded before the symbol rules. If GetSymbolDetailsFull throws on a
-            // repeated call, the balances have already been refreshed.
-            await GetBalancesFull();
+            // Balances are loaded into balFull before the symbol rules. If GetSymbolDetailsFull
+            // throws, the balances have already been refreshed.
+            balFull = await GetBalancesFull();
             await GetSymbolDetailsFull();
             return (true);
         }

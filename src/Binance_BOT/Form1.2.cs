@@ -9,9 +9,6 @@ namespace Binance_BOT
 {
   public partial class Form1 : Form
   {
-    private Dictionary<string, Binance.Depth> depthBooks;
-    private Dictionary<string, int> levelCounts;
-
     /// <summary>
     /// Only messages containing "lastUpdateId" change a book; "executionReport" messages and all
     /// others are ignored. Any exception is caught and logged with the raw message.
@@ -59,8 +56,8 @@ namespace Binance_BOT
             // Filtering runs after the merge, so an update with quantity 0 removes that level. It
             // also runs before the trim, so empty levels never take one of the 200 slots.
             depthBooks[levelII.symbol].Bids = depthBooks[levelII.symbol].Bids.Where<Binance.Quote>(a => a.Quantity > 0.0).ToList<Binance.Quote>();
-            depthBooks[levelII.symbol].Bids = depthBooks[levelII.symbol].Bids.OrderBy(a => a.Price).ToList<Binance.Quote>();
-            // Keeps the first 200 entries in sorted order and drops the rest.
+            depthBooks[levelII.symbol].Bids = depthBooks[levelII.symbol].Bids.OrderByDescending(a => a.Price).ToList<Binance.Quote>();
+            // Keeps the 200 best levels, highest bids and lowest asks first, and drops the rest.
             if (depthBooks[levelII.symbol].Bids.Count > 200)
               depthBooks[levelII.symbol].Bids.RemoveRange(200, depthBooks[levelII.symbol].Bids.Count - 200);
             // If every level was filtered out, Bids[0] throws and the whole message is logged as
@@ -88,7 +85,7 @@ namespace Binance_BOT
               }
             }
             depthBooks[levelII.symbol].Asks = depthBooks[levelII.symbol].Asks.Where<Binance.Quote>(a => a.Quantity > 0.0).ToList<Binance.Quote>();
-            depthBooks[levelII.symbol].Asks = depthBooks[levelII.symbol].Asks.OrderByDescending(a => a.Price).ToList<Binance.Quote>();
+            depthBooks[levelII.symbol].Asks = depthBooks[levelII.symbol].Asks.OrderBy(a => a.Price).ToList<Binance.Quote>();
             if (depthBooks[levelII.symbol].Asks.Count > 200)
               depthBooks[levelII.symbol].Asks.RemoveRange(200, depthBooks[levelII.symbol].Asks.Count - 200);
             // Same as the bid side: an empty ask list throws here and is logged.
@@ -99,7 +96,7 @@ namespace Binance_BOT
       }
       catch (Exception ex)
       {
-        this.wsClient(string.Concat(new string[5] { "onReceive", msg, "Exception", ex.Message, "Exception" }), Color.Red);
+        this.addLog(string.Concat(new string[5] { "onReceive", msg, "Exception", ex.Message, "Exception" }), Color.Red);
       }
     }
   }

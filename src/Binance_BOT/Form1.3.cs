@@ -1,18 +1,15 @@
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace Binance_BOT
 {
     public partial class Form1 : Form
     {
-        private bool enableLogging = false;
-        private bool autoTrade = false;
-
-        private Dictionary<string, double> prices = new Dictionary<string, double>();
-
-        private ListBox symbolList = new ListBox();
-
         /// <summary>
         /// Rebuilds symbolList from prices, keeping only entries whose value is above 0.5, shown as
         /// "key - value". An empty dictionary leaves the list empty.
@@ -59,12 +56,80 @@ namespace Binance_BOT
             }
         }
 
+        /// <summary>
+        /// Polls the quotes until the form is gone, swapping in a whole new prices dictionary of
+        /// each pair's bid every pollTimer interval.
+        /// </summary>
         public async void ViewQuotes()
         {
+            while (!IsDisposed)
+            {
+                try
+                {
+                    var bids = new Dictionary<string, double>();
+                    foreach (var quote in await Binance.GetQoutes())
+                    {
+                        bids[quote.Symbol] = quote.BidPrice ?? 0.0;
+                    }
+                    prices = bids;
+                }
+                catch (Exception ex)
+                {
+                    addLog("Quotes failed: " + ex.Message, Color.Red);
+                }
+                await Task.Delay(pollTimer.Interval);
+            }
         }
 
+        /// <summary>
+        /// Places the active rows' orders, loads every row's book and opens the stream with a
+        /// subscription per pair.
+        /// </summary>
         private async void OnSymbolChangedAsync(object sender, EventArgs e)
         {
+            try
+            {
+                var pairs = new List<string>();
+                foreach (DataGridViewRow row in balanceGrid.Rows)
+                {
+                    string pair = Convert.ToString(row.Cells[assetColumn.Index].Value);
+                    if (row.IsNewRow || pair == "")
+                    {
+                        continue;
+                    }
+                    if (!pairs.Contains(pair))
+                    {
+                        pairs.Add(pair);
+                    }
+                    if (Convert.ToBoolean(row.Cells[isActiveColumn.Index].Value))
+                    {
+                        string reply = await Binance.SendOrder(pair, Convert.ToBoolean(row.Cells[isBuyColumn.Index].Value) ? "BUY" : "SELL", "LIMIT",
+                            Convert.ToDouble(row.Cells[quantityColumn.Index].Value, CultureInfo.InvariantCulture),
+                            Convert.ToDouble(row.Cells[priceColumn.Index].Value, CultureInfo.InvariantCulture));
+                        addLog(reply, reply == "error" ? Color.Red : Color.Green);
+                    }
+                }
+                await RefreshOpenOrders();
+                foreach (string pair in pairs)
+                {
+                    depthBooks[pair] = await new Binance().GetDepth(pair);
+                    levelCounts[pair] = 20;
+                }
+                listenKey = JsonConvert.DeserializeObject<Binance.ListenKey>(await Binance.CreateListenKey()).listenKey;
+                streamName = streamUrl + listenKey;
+                await Task.Run(() => start());
+                foreach (string pair in pairs)
+                {
+                    string channel = "{\"method\":\"SUBSCRIBE\",\"params\":[\"" + pair.ToLower() + "@depth20\"],\"id\":1}";
+                    send(channel);
+                    subscribedChannels.Add(channel);
+                }
+                reconnectTimer.Start();
+            }
+            catch (Exception ex)
+            {
+                addLog("Start failed: " + ex.Message, Color.Red);
+            }
         }
 
         /// <summary>
@@ -82,7 +147,10 @@ namespace Binance_BOT
 
         private void HandleGridCellClick(object sender, DataGridViewCellEventArgs e)
         {
-
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && balanceGrid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
+            {
+                balanceGrid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            }
         }
     }
 }

@@ -1,4 +1,4 @@
-using Binance;
+using static Binance_BOT.Binance;
 using Metadata;
 using System;
 using System.Collections.Generic;
@@ -196,8 +196,12 @@ namespace Binance_BOT
 			keepAliveTimer.Start();
 		}
 
-		private void onKeepAliveElapsed(object sender, System.Timers.ElapsedEventArgs e)
+		private async void onKeepAliveElapsed(object sender, System.Timers.ElapsedEventArgs e)
 		{
+			if (await KeepListenKey(listenKey) == "error")
+			{
+				addLog("Keep-alive of listen key " + listenKey + " failed", Color.Red);
+			}
 		}
 
 		private void onSocketError(object sender, ErrorEventArgs e)
@@ -207,13 +211,13 @@ namespace Binance_BOT
 
 		private void onMessageReceived(object sender, MessageEventArgs e)
 		{
-			handleMessage(e.Data);
+			onReceive(e.Data);
 		}
 
 		/// <summary>
 		/// WebSocketSharp raises this event off the UI thread. Connect here reuses the same socket
 		/// and its existing handlers, so a successful reconnect keeps routing messages to
-		/// handleMessage.
+		/// onReceive.
 		/// </summary>
 		private void onSocketClosed(object sender, CloseEventArgs e)
 		{
@@ -229,6 +233,7 @@ namespace Binance_BOT
 
 		private void onSocketOpened(object sender, EventArgs e)
 		{
+			addLog("Stream open: " + streamName, Color.Green);
 		}
 
 		/// <summary>

@@ -12,16 +12,3 @@ namespace Metadata {
         }
     }
 }
-
-namespace Binance_BOT{
-    public partial class Binance{
-        public static async Task<String> DeleteListenKey(String payload){
-            var body = "";
-            var url = Metadata.Holder029.Sign(apiPath, Metadata.StringTable.Lookup(3810), payload);
-            // The request body is always empty; everything the server needs travels in the signed
-            // url built from the payload.
-            var data = await SendSignedRequestWithExtra(body, url, Metadata.StringTable.Lookup(2720));
-            return data;
-        }
-    }
-}
