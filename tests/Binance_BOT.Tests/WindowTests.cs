@@ -98,8 +98,10 @@ namespace Binance_BOT.Tests
         {
             app.Load(App.Secret, ActiveBuy, Idle);
             int before = (await Binance.GetOpenOrders()).Count;
+            app.Ui(() => app.Field<ListBox>("messageListBox").Items.Clear());
             app.Click("startButton");
-            App.Until(() => app.Log.Contains("Stream open") && app.Ui(() => app.Field<ListBox>("messageListBox").Items.Count) > 0);
+            App.Until(() => app.Ui(() => app.Field<ListBox>("messageListBox").Items.Count) > 0);
+            Assert.Contains("Stream open", app.Log);
             var open = (await Binance.GetOpenOrders());
             Assert.Equal(before + 1, open.Count);
             Assert.Contains(open, o => o.Symbol == "BTCUSDT" && o.Price == 41000 && o.Side == "BUY");
@@ -132,8 +134,9 @@ namespace Binance_BOT.Tests
             if (app.Field<WebSocket>("socket") == null)
             {
                 app.Load(App.Secret, Idle);
+                app.Ui(() => app.Field<ListBox>("messageListBox").Items.Clear());
                 app.Click("startButton");
-                App.Until(() => app.Log.Contains("Stream open"));
+                App.Until(() => app.Ui(() => app.Field<ListBox>("messageListBox").Items.Count) > 0);
             }
             app.Ui(() => app.Field<RichTextBox>("logBox").Clear());
             app.Field<WebSocket>("socket").Close();
