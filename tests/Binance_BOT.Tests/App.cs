@@ -44,6 +44,7 @@ namespace Binance_BOT.Tests
             stub = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" {port} {Key} {Secret}") { UseShellExecute = false });
             Until(() => { try { return new WebClient().DownloadString(Url + "v1/ping") == "{}"; } catch (WebException) { return false; } });
 
+            Connect();
             string desktop = Path.Combine(Path.GetTempPath(), "bot-desktop-" + port);
             Directory.CreateDirectory(desktop);
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);

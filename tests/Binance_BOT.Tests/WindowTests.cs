@@ -60,7 +60,7 @@ namespace Binance_BOT.Tests
                 var orders = app.Field<DataGridView>("openOrdersGrid").Rows.Cast<DataGridViewRow>().Select(r => (long)r.Cells[1].Value).ToList();
                 Assert.Equal(open.Select(o => o.ID), orders);
             });
-            Assert.Contains("USDT " + Binance.balFull["USDT"], app.Log);
+            Assert.Contains("USDT " + Binance.balFull["USDT"].ToString(System.Globalization.CultureInfo.InvariantCulture), app.Log);
         }
 
         [Fact]
