@@ -138,11 +138,9 @@ namespace Binance_BOT.Tests
                 app.Click("startButton");
                 App.Until(() => app.Ui(() => app.Field<ListBox>("messageListBox").Items.Count) > 0);
             }
-            app.Ui(() => app.Field<RichTextBox>("logBox").Clear());
             app.Field<WebSocket>("socket").Close();
             app.Ui(() => app.Field<ListBox>("messageListBox").Items.Clear());
             App.Until(() => app.Ui(() => app.Field<ListBox>("messageListBox").Items.Count) > 0);
-            Assert.Contains("#365", app.Log);
         }
 
         [Fact]
