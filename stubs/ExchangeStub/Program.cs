@@ -34,12 +34,14 @@ async Task<(Dictionary<string, string> values, string signed, string signature)>
     return (values, at < 0 ? null : raw.Substring(0, at), values.GetValueOrDefault("signature"));
 }
 
-bool KeyOk(HttpRequest request) => request.Headers["X-MBX-APIKEY"] == apiKey;
+// An error reply when the API key header is wrong, else null.
+IResult KeyError(HttpRequest request) =>
+    request.Headers["X-MBX-APIKEY"] == apiKey ? null : Error(401, -2015, "Invalid API-key, IP, or permissions for action.");
 
 async Task<IResult> Signed(HttpRequest request, Func<Dictionary<string, string>, IResult> handle)
 {
     var (values, signed, signature) = await Read(request);
-    if (!KeyOk(request)) return Error(401, -2015, "Invalid API-key, IP, or permissions for action.");
+    if (KeyError(request) is IResult keyError) return keyError;
     string expected = signed == null ? null
         : Convert.ToHexString(HMACSHA256.HashData(Encoding.UTF8.GetBytes(secret), Encoding.UTF8.GetBytes(signed))).ToLowerInvariant();
     if (expected == null || expected != signature) return Error(401, -1022, "Signature for this request is not valid.");
@@ -75,7 +77,7 @@ var listenKeys = new HashSet<string>();
 app.MapMethods("/api/v1/userDataStream", new[] { "POST", "PUT", "DELETE" }, async (HttpRequest request) =>
 {
     var (values, _, _) = await Read(request);
-    if (!KeyOk(request)) return Error(401, -2015, "Invalid API-key, IP, or permissions for action.");
+    if (KeyError(request) is IResult keyError) return keyError;
     lock (listenKeys)
     {
         if (request.Method == "POST")

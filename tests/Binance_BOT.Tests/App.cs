@@ -31,10 +31,7 @@ namespace Binance_BOT.Tests
 
         public App()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = FreePort();
             Url = "http://127.0.0.1:" + port + "/api/";
             Stream = "ws://127.0.0.1:" + port + "/ws/";
             string root = AppDomain.CurrentDomain.BaseDirectory;
@@ -54,6 +51,15 @@ namespace Binance_BOT.Tests
             ui.Start();
             Until(() => Application.OpenForms.Count > 0 && Application.OpenForms[0].IsHandleCreated && Application.OpenForms[0].Visible);
             Form = (Form1)Application.OpenForms[0];
+        }
+
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         public static void Until(Func<bool> condition, int seconds = 20)

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -115,7 +114,7 @@ namespace Binance_BOT.Tests
         [Fact]
         public async Task TimeStampFallsBackToLocalClock()
         {
-            Binance.apiPath = "http://127.0.0.1:" + FreePort() + "/api/";
+            Binance.apiPath = "http://127.0.0.1:" + App.FreePort() + "/api/";
             string stamp = await App.Private<string>("TimeStamp");
             Assert.EndsWith("999", stamp);
             Assert.InRange(double.Parse(stamp), Now() - 5000, Now() + 5000);
@@ -124,7 +123,7 @@ namespace Binance_BOT.Tests
         [Fact]
         public async Task ServerTimeShortErrorAndBadBodies()
         {
-            Binance.apiPath = "http://127.0.0.1:" + FreePort() + "/api/";
+            Binance.apiPath = "http://127.0.0.1:" + App.FreePort() + "/api/";
             Assert.Equal("", await App.Private<string>("GetServerTime"));
             foreach (string body in new[] { "{}", "<html>not json</html>" })
             {
@@ -151,15 +150,6 @@ namespace Binance_BOT.Tests
 
         private static double Now() => (DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds;
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         /// <summary>An HTTP server on loopback that answers every request with one body.</summary>
         private sealed class Fake : IDisposable
         {
@@ -168,7 +158,7 @@ namespace Binance_BOT.Tests
 
             public Fake(string body)
             {
-                Url = "http://127.0.0.1:" + FreePort() + "/api/";
+                Url = "http://127.0.0.1:" + App.FreePort() + "/api/";
                 listener.Prefixes.Add(Url);
                 listener.Start();
                 new Thread(() =>
