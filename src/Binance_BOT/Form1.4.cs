@@ -69,8 +69,8 @@ namespace Binance_BOT
         }
 
         /// <summary>
-        /// Reads the data file: API key, secret, REST base, stream base, then one trade-grid row a
-        /// line, its cells in column order separated by ';'.
+        /// Reads the data file: API key and secret (into the connection group's two boxes), REST base,
+        /// stream base, then one trade-grid row a line, its cells in column order separated by ';'.
         /// </summary>
         private async void OnLoadDataAsync(object sender, EventArgs e)
         {
@@ -82,6 +82,8 @@ namespace Binance_BOT
             try
             {
                 string[] lines = File.ReadAllLines(configFilePath);
+                quantityTextBox.Text = lines[0];
+                priceTextBox.Text = lines[1];
                 Binance.apiPath = lines[2];
                 streamUrl = lines[3];
                 balanceGrid.Rows.Clear();
@@ -94,7 +96,7 @@ namespace Binance_BOT
                         row.Cells[i].Value = balanceGrid.Columns[i] is DataGridViewCheckBoxColumn ? (object)bool.Parse(cells[i]) : cells[i];
                     }
                 }
-                Binance.Init(lines[0], lines[1]);
+                Binance.Init(quantityTextBox.Text, priceTextBox.Text);
                 if (await Binance.GetAddress() == null)
                 {
                     addLog(Binance.ErrorString, Color.Red);
@@ -115,7 +117,7 @@ namespace Binance_BOT
 
         private void OnSaveDataAsync(object sender, EventArgs e)
         {
-            var lines = new List<string> { Binance.ApiKey, Binance.Secret, Binance.apiPath, streamUrl };
+            var lines = new List<string> { quantityTextBox.Text, priceTextBox.Text, Binance.apiPath, streamUrl };
             foreach (DataGridViewRow row in balanceGrid.Rows)
             {
                 if (!row.IsNewRow)

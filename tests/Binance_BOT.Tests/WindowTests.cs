@@ -53,6 +53,7 @@ namespace Binance_BOT.Tests
             var open = (await Binance.GetOpenOrders());
             app.Ui(() =>
             {
+                Assert.Equal(new[] { App.Key, App.Secret }, new[] { app.Field<TextBox>("quantityTextBox").Text, app.Field<TextBox>("priceTextBox").Text });
                 var grid = app.Field<DataGridView>("balanceGrid");
                 Assert.Equal(true, grid.Rows[0].Cells[0].Value);
                 Assert.Equal("BTCUSDT", grid.Rows[0].Cells[5].Value);
@@ -66,7 +67,11 @@ namespace Binance_BOT.Tests
         [Fact]
         public void LoadWithWrongKeyLogsError()
         {
-            app.Load("wrong-secret", ActiveBuy);
+            app.Load(App.Secret, ActiveBuy);
+            App.Until(() => app.Log.Contains("BTC "));
+            app.Ui(() => { app.Field<TextBox>("priceTextBox").Text = "wrong-secret"; app.Field<RichTextBox>("logBox").Clear(); });
+            app.Click("stopButton");
+            app.Click("sendButton");
             App.Until(() => app.Log.Contains("wrong Signature or API key"));
             Assert.DoesNotContain("BTC ", app.Log);
         }
@@ -87,10 +92,15 @@ namespace Binance_BOT.Tests
         {
             app.Load(App.Secret, ActiveBuy);
             App.Until(() => app.Log.Contains("BTC "));
-            app.Ui(() => app.Field<DataGridView>("balanceGrid").Rows[0].Cells[2].Value = "42000");
+            app.Ui(() =>
+            {
+                app.Field<DataGridView>("balanceGrid").Rows[0].Cells[2].Value = "42000";
+                app.Field<TextBox>("quantityTextBox").Text = "other-key";
+                app.Field<TextBox>("priceTextBox").Text = "other-secret";
+            });
             File.Delete(app.Config);
             app.Click("stopButton");
-            Assert.Equal(new[] { App.Key, App.Secret, app.Url, app.Stream, "True;True;42000;0.001;mine;BTCUSDT" }, File.ReadAllLines(app.Config));
+            Assert.Equal(new[] { "other-key", "other-secret", app.Url, app.Stream, "True;True;42000;0.001;mine;BTCUSDT" }, File.ReadAllLines(app.Config));
         }
 
         [Fact]
