@@ -166,7 +166,7 @@ namespace Binance_BOT
             public string ClientID { get; set; }
 
             [JsonProperty("orderId")]
-            public int ID { get; set; }
+            public long ID { get; set; }
 
             [JsonProperty("transactTime")]
             public long Time { get; set; }

@@ -201,7 +201,7 @@ class Exchange
     }.ToDictionary(m => m.Symbol);
     public Dictionary<string, decimal[]> Balances = new() { ["USDT"] = new[] { 100000m, 0m }, ["BTC"] = new[] { 2m, 0m }, ["ETH"] = new[] { 20m, 0m } };
     public Dictionary<long, Order> Orders = new();
-    long nextId = 1;
+    long nextId = 5000000001; // as on a busy market, past the 32-bit range
     readonly Random random = new();
 
     public static string Text(decimal value) => value.ToString(CultureInfo.InvariantCulture);
