@@ -89,7 +89,7 @@ namespace Binance_BOT
         }
 
 
-        private static async Task<string> SendSignedRequest(string apiKey, string address)
+        private static async Task<string> SendSignedRequest(string apiKey, string address, string method = "GET")
         {
             string returnValue = "";
             // This sets TLS 1.2 for the whole process, not just this request.
@@ -98,7 +98,8 @@ namespace Binance_BOT
             {
                 using (HttpClient client = new HttpClient())
                 {
-                    using (HttpResponseMessage clientResponse = await client.GetAsync(new Uri(address)))
+                    if (apiKey != "") client.DefaultRequestHeaders.Add("X-MBX-APIKEY", apiKey);
+                    using (HttpResponseMessage clientResponse = await client.SendAsync(new HttpRequestMessage(new HttpMethod(method), new Uri(address))))
                     {
                         // The body is returned whatever the HTTP status code, so an error body
                         // reaches the caller as if it were data.

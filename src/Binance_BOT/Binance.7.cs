@@ -15,7 +15,7 @@ namespace Binance_BOT
         {
             string query = "symbol=" + symbol + "&limit=500";
             string queryString = apiPath + "v1/depth?" + query;
-            string answer = await SendSignedRequest(query, queryString);
+            string answer = await SendSignedRequest("", queryString);
 
             if (answer.Length < 4)
             {
@@ -79,7 +79,7 @@ namespace Binance_BOT
             // for the request.
             return await Task.Run(async () =>
             {
-                string query = "/api/v3/order";
+                string query = "v3/order";
                 string queryString = "symbol=" + Symbol +
                     "&orderId=" + OrderId +
                     "&recvWindow=" + "5000" +
@@ -88,7 +88,7 @@ namespace Binance_BOT
                 // everything added after it is left out of the signed text.
                 String signature = SHA256Encrypt(queryString, SECRET_KEY);
                 queryString += "&signature=" + signature;
-                string answer = await SendSignedRequest(queryString, API_KEY);
+                string answer = await SendSignedRequest(API_KEY, apiPath + query + "?" + queryString, "DELETE");
                 return answer;
             });
         }
@@ -98,12 +98,12 @@ namespace Binance_BOT
         {
             return await Task.Run(async () =>
             {
-                string query = "/api/v3/openOrders";
+                string query = "v3/openOrders";
                 string queryString = "recvWindow=" + "5000" +
                                    "&timestamp=" + await TimeStamp();
                 String signature = SHA256Encrypt(queryString, SECRET_KEY);
                 queryString += "&signature=" + signature;
-                string answer = await SendSignedRequest(queryString, API_KEY);
+                string answer = await SendSignedRequest(API_KEY, apiPath + query + "?" + queryString);
                 // An error body that is not a JSON array throws here, and Task.Run passes that
                 // exception to the caller.
                 List<OpenOrders> list = JsonConvert.DeserializeObject<List<OpenOrders>>(answer);
@@ -121,12 +121,10 @@ namespace Binance_BOT
         public async Task<string> GetListenKey()
         {
             string SECRET_KEY = "";
-            string queryString = apiPath + "access_token=" + SECRET_KEY;
-            string answer = await SendSignedRequestWithExtra(SECRET_KEY, queryString, "POST");
+            string queryString = apiPath + "v1/userDataStream";
+            string answer = await SendSignedRequestWithExtra(queryString, SECRET_KEY, "POST");
             if (answer.Length < 2) return "";
-            // The length check allows 2 to 13 characters, and Substring(0, 14) throws on those
-            // before the try block is reached.
-            if (String.Equals(answer.Substring(0, 14), "{\"code\":-1003,")) return "";
+            if (answer.StartsWith("{\"code\":-1003,", StringComparison.Ordinal)) return "";
             try
             {
                 // Deserialize errors return an empty string, the same value used for a ban or a
@@ -147,8 +145,8 @@ namespace Binance_BOT
             return await Task.Run(async () =>
             {
                 string SECRET_KEY = "";
-                string queryString = "access_token=" + API_KEY + "&listenKey=" + ListenKey;
-                string answer = await SendSignedRequest(queryString, queryString);
+                string queryString = "listenKey=" + ListenKey;
+                string answer = await SendSignedRequest(API_KEY, apiPath + "v1/userDataStream?" + queryString, "DELETE");
                 return answer;
             });
         }
@@ -157,12 +155,12 @@ namespace Binance_BOT
         {
             return await Task.Run(async () =>
             {
-                string query = "/api/v3/account";
+                string query = "v3/account";
                 string queryString = "recvWindow=" + "5000" +
                     "&timestamp=" + await TimeStamp();
                 String signature = SHA256Encrypt(queryString, SECRET_KEY);
                 queryString += "&signature=" + signature;
-                string answer = await SendSignedRequest(queryString, API_KEY);
+                string answer = await SendSignedRequest(API_KEY, apiPath + query + "?" + queryString);
 
                 // Renaming updateTime to isCoinUpdate changes every occurrence in the text,
                 // including inside balance entries.

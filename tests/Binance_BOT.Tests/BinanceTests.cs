@@ -66,6 +66,7 @@ namespace Binance_BOT.Tests
             var reply = JsonConvert.DeserializeObject<Binance.TradeResult>(await Binance.SendOrder("BTCUSDT", "BUY", "LIMIT", 0.002, 40000));
             Assert.Equal(40000, reply.Price);
             Assert.Contains(await Binance.GetOpenOrders(), o => o.ID == reply.ID && o.Side == "BUY" && o.Quantity == 0.002);
+            Assert.Contains(await new Binance().GetOpenOrders(App.Key, App.Secret), o => o.ID == reply.ID);
             Assert.Equal(before["USDT"] - 80, (await Binance.GetBalancesFree())["USDT"], 6);
             Assert.Equal(full["USDT"], (await Binance.GetBalancesFull())["USDT"], 6);
 
@@ -73,6 +74,10 @@ namespace Binance_BOT.Tests
             Assert.DoesNotContain(await Binance.GetOpenOrders(), o => o.ID == reply.ID);
             Assert.Equal(before["USDT"], (await Binance.GetBalancesFree())["USDT"], 6);
             Assert.Equal("error", await Binance.CancelOrder("BTCUSDT", reply.ID));
+
+            long second = JsonConvert.DeserializeObject<Binance.TradeResult>(await Binance.SendOrder("BTCUSDT", "BUY", "LIMIT", 0.002, 40000)).ID;
+            Assert.Contains("CANCELED", await new Binance().CancelOrder("BTCUSDT", second, App.Key, App.Secret));
+            Assert.DoesNotContain(await Binance.GetOpenOrders(), o => o.ID == second);
         }
 
         [Fact]
@@ -96,6 +101,7 @@ namespace Binance_BOT.Tests
         public async Task KeyCheck()
         {
             Assert.NotNull(await Binance.GetAddress());
+            Assert.NotNull(await new Binance().GetWallet(App.Key, App.Secret));
             app.Connect("wrong-secret");
             Assert.Null(await Binance.GetAddress());
             Assert.Equal("wrong Signature or API key", Binance.ErrorString);
@@ -108,6 +114,11 @@ namespace Binance_BOT.Tests
             string key = JsonConvert.DeserializeObject<Binance.ListenKey>(await Binance.CreateListenKey()).listenKey;
             Assert.Equal("{}", await Binance.KeepListenKey(key));
             Assert.Equal("{}", await Binance.DeleteListenKey(key));
+            Assert.Equal("error", await Binance.KeepListenKey(key));
+
+            key = await new Binance().GetListenKey();
+            Assert.Equal("{}", await Binance.KeepListenKey(key));
+            Assert.Equal("{}", await new Binance().DeleteListenKey(App.Key, key));
             Assert.Equal("error", await Binance.KeepListenKey(key));
         }
 
