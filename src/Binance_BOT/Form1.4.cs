@@ -161,7 +161,7 @@ namespace Binance_BOT
 
         private void OnReconnectTimerTick(object sender, EventArgs e)
         {
-            if (isReconnect())
+            if (isReconnect() && socket.IsAlive)
             {
                 foreach (string channel in subscribedChannels)
                 {

@@ -183,9 +183,9 @@ namespace Binance_BOT
 			socket.OnMessage += onMessageReceived;
 			socket.Connect();
 			// Blocks the calling thread, retrying the liveness check after a configured sleep, for
-			// as long as IsAlive matches the configured value; if that never changes, start never
-			// returns and the keep-alive timer is never started.
-			while ((socket.IsAlive ? 1 : 0) == AppConfig.Get(84))
+			// as long as IsAlive matches the configured value, at most maxRetries times.
+			int retries = 0;
+			while ((socket.IsAlive ? 1 : 0) == AppConfig.Get(84) && retries++ < maxRetries)
 			{
 				addLog(StringTable.Lookup(253), Color.Red);
 				Thread.Sleep(AppConfig.Get(80));

@@ -119,6 +119,14 @@ namespace Binance_BOT.Tests
             var books = app.Field<Dictionary<string, Binance.Depth>>("depthBooks");
             Assert.True(books["BTCUSDT"].Bids.Count > 0 && books["ETHUSDT"].Asks.Count > 0);
             Assert.Contains("{\"method\":\"SUBSCRIBE\",\"params\":[\"btcusdt@depth20\"],\"id\":1}", app.Field<List<string>>("subscribedChannels"));
+
+            var live = app.Field<WebSocket>("socket");
+            app.Ui(() => app.Field<RichTextBox>("logBox").Clear());
+            app.SetField("streamUrl", "ws://127.0.0.1:" + App.FreePort() + "/ws/");
+            app.Click("startButton");
+            App.Until(() => app.Log.Contains("Start failed"));
+            app.Call("OnReconnectTimerTick", null, EventArgs.Empty);
+            app.SetField("socket", live);
         }
 
         [Fact]
