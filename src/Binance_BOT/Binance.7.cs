@@ -23,9 +23,7 @@ namespace Binance_BOT
                 return null;
             }
 
-            // Substring(0, 14) throws if the answer is 4 to 13 characters long; the check above
-            // only guards lengths under 4.
-            if (String.Equals(answer.Substring(0, 14), "{\"code\":-1003,"))
+            if (answer.StartsWith("{\"code\":-1003,", StringComparison.Ordinal))
             {
                 // ban, return null
                 return null;
@@ -66,7 +64,7 @@ namespace Binance_BOT
 
         private string SHA256Encrypt(string message, string secret)
         {
-            System.Security.Cryptography.HMACSHA256 hmac = new System.Security.Cryptography.HMACSHA256(System.Text.Encoding.UTF8.GetBytes(secret));
+            using System.Security.Cryptography.HMACSHA256 hmac = new System.Security.Cryptography.HMACSHA256(System.Text.Encoding.UTF8.GetBytes(secret));
             // Hex digits come out uppercase, two per byte, with the dashes removed, so a 32-byte
             // HMAC gives a 64-character signature.
             return BitConverter.ToString(hmac.ComputeHash(Encoding.UTF8.GetBytes(message))).Replace("-", "");

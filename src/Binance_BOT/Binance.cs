@@ -42,7 +42,7 @@ namespace Binance_BOT
         {
             byte[] messageBytes = Encoding.UTF8.GetBytes(message);
             byte[] keyBytes = Encoding.UTF8.GetBytes(apiSecret);
-            var hmacsha256 = new HMACSHA256(keyBytes);
+            using var hmacsha256 = new HMACSHA256(keyBytes);
             var mSignature = hmacsha256.ComputeHash(messageBytes);
             return BitConverter.ToString(mSignature).Replace("-", "").ToLower();
         }
