@@ -43,7 +43,7 @@ async Task<IResult> Signed(HttpRequest request, Func<Dictionary<string, string>,
     var (values, signed, signature) = await Read(request);
     if (KeyError(request) is IResult keyError) return keyError;
     string expected = signed == null ? null
-        : Convert.ToHexString(HMACSHA256.HashData(Encoding.UTF8.GetBytes(secret), Encoding.UTF8.GetBytes(signed))).ToLowerInvariant();
+        : Convert.ToHexString(HMACSHA256.HashData(Encoding.UTF8.GetBytes(secret), Encoding.UTF8.GetBytes(signed)));
     if (expected == null || !string.Equals(expected, signature, StringComparison.OrdinalIgnoreCase)) return Error(401, -1022, "Signature for this request is not valid.");
     lock (exchange) return handle(values);
 }
