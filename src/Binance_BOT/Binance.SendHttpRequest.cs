@@ -34,7 +34,7 @@ namespace Binance_BOT
                     using (HttpClient httpClient = new HttpClient())
                     {
                         httpClient.DefaultRequestHeaders.Add(StringTable.Lookup(2625), baseUrl);
-                        httpClient.DefaultRequestHeaders.Add(StringTable.Lookup(2646), Holder144.Get());
+                        httpClient.DefaultRequestHeaders.Add(StringTable.Lookup(2646), ApiKey);
 
                         using (HttpResponseMessage httpResponse = await httpClient.GetAsync(new Uri(requestUrl)))
                         {
@@ -66,7 +66,7 @@ namespace Binance_BOT
                     using (HttpClient firstClient = new HttpClient())
                     {
                         firstClient.DefaultRequestHeaders.Add(StringTable.Lookup(2625), baseUrl);
-                        firstClient.DefaultRequestHeaders.Add(StringTable.Lookup(2646), Holder144.Get());
+                        firstClient.DefaultRequestHeaders.Add(StringTable.Lookup(2646), ApiKey);
 
                         using (HttpResponseMessage firstResponse = await firstClient.PostAsync(new Uri(requestUrl), firstContent))
                         {
@@ -94,7 +94,7 @@ namespace Binance_BOT
                     using (HttpClient secondClient = new HttpClient())
                     {
                         secondClient.DefaultRequestHeaders.Add(StringTable.Lookup(2625), baseUrl);
-                        secondClient.DefaultRequestHeaders.Add(StringTable.Lookup(2646), Holder144.Get());
+                        secondClient.DefaultRequestHeaders.Add(StringTable.Lookup(2646), ApiKey);
 
                         using (HttpResponseMessage secondResponse = await secondClient.PutAsync(new Uri(requestUrl), secondContent))
                         {
@@ -116,7 +116,7 @@ namespace Binance_BOT
                     using (HttpClient thirdClient = new HttpClient())
                     {
                         thirdClient.DefaultRequestHeaders.Add(StringTable.Lookup(2625), baseUrl);
-                        thirdClient.DefaultRequestHeaders.Add(StringTable.Lookup(2646), Holder144.Get());
+                        thirdClient.DefaultRequestHeaders.Add(StringTable.Lookup(2646), ApiKey);
 
                         using (HttpResponseMessage thirdResponse = await thirdClient.DeleteAsync(new Uri(requestUrl)))
                         {

@@ -72,7 +72,7 @@ namespace Binance_BOT
                     {
                         result = null;
                     }
-                    else if (Rafter.Test(Cairn.Cut(responseJson, AppConfig.Get(2192), AppConfig.Get(2196)), StringTable.Lookup(2569)))
+                    else if (responseJson.Substring(AppConfig.Get(2192), AppConfig.Get(2196)) == StringTable.Lookup(2569))
                     {
                         result = null;
                     }
@@ -82,7 +82,7 @@ namespace Binance_BOT
                         // to check for null, not handle malformed replies.
                         try
                         {
-                            if (Hollow.Test(Gable.Apply(responseJson), StringTable.Lookup(477)))
+                            if (responseJson.Trim().StartsWith(StringTable.Lookup(477)))
                             {
                                 result = null;
                             }
@@ -185,11 +185,11 @@ namespace Binance_BOT
                     {
                         result = null;
                     }
-                    else if (Rafter.Test(Cairn.Cut(responseJson, AppConfig.Get(2228), AppConfig.Get(2232)), StringTable.Lookup(2569)))
+                    else if (responseJson.Substring(AppConfig.Get(2228), AppConfig.Get(2232)) == StringTable.Lookup(2569))
                     {
                         result = null;
                     }
-                    else if (Hollow.Test(Gable.Apply(responseJson), StringTable.Lookup(477)))
+                    else if (responseJson.Trim().StartsWith(StringTable.Lookup(477)))
                     {
                         result = null;
                     }
@@ -198,7 +198,7 @@ namespace Binance_BOT
                         info = JsonConvert.DeserializeObject<Info>(responseJson);
                         // The entry count is tested the same 0-or-1 way as for quotes. A matching
                         // configured value means the whole result is null.
-                        if ((Sluice.Count(Holder059.Read(info)) > AppConfig.Get(2236) ? 1 : 0) == AppConfig.Get(2240))
+                        if ((info.Symbols.Count > AppConfig.Get(2236) ? 1 : 0) == AppConfig.Get(2240))
                         {
                             result = null;
                         }
@@ -207,15 +207,15 @@ namespace Binance_BOT
                             symbols = new List<SymbolDetails>();
                             // The start index and step both come from configuration. The loop
                             // bound is recounted on every pass.
-                            for (index = AppConfig.Get(2244); index < Sluice.Count(Holder059.Read(info)); index += AppConfig.Get(2248))
+                            for (index = AppConfig.Get(2244); index < info.Symbols.Count; index += AppConfig.Get(2248))
                             {
                                 symbol = new SymbolDetails();
                                 // Each entry feeds three separate assignments into the same
                                 // SymbolDetails before it is added. The list keeps the order of
                                 // the entries.
-                                Cinder.Assign(symbol, Lintel.Read(Holder059.Read(info)[index]));
-                                Holder066.Assign(symbol, Nave.Read(Holder059.Read(info)[index]));
-                                Corbel.Assign(symbol, Girder.Read(Holder059.Read(info)[index]));
+                                symbol.Symbol = info.Symbols[index].Symbol;
+                                symbol.Depo = info.Symbols[index].Depo;
+                                symbol.Base = info.Symbols[index].Base;
                                 symbols.Add(symbol);
                                 // Drop the field's reference after adding, so the machine does not
                                 // keep the last symbol alive.
