@@ -25,7 +25,7 @@ namespace Binance_BOT
             string exchangeInfoFilters = await SendSignedRequest(prefix, str_uri);
             // An empty reply is treated like a failure: every lookup is set to null rather than
             // left holding older values.
-            if ((float)exchangeInfoFilters.Length < 1f)
+            if (exchangeInfoFilters.Length < 1)
             {
                 Binance.precision = null;
                 Binance.details = null;
@@ -49,12 +49,12 @@ namespace Binance_BOT
                 return true;
             }
 
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            Dictionary<string, string> dictionary2 = new Dictionary<string, string>();
-            Dictionary<string, double> dictionary3 = new Dictionary<string, double>();
-            Dictionary<string, double> dictionary4 = new Dictionary<string, double>();
-            Dictionary<string, double> dictionary5 = new Dictionary<string, double>();
-            Dictionary<string, double> dictionary6 = new Dictionary<string, double>();
+            Dictionary<string, string> newDetails = new Dictionary<string, string>();
+            Dictionary<string, string> newDetails2 = new Dictionary<string, string>();
+            Dictionary<string, double> newPrecision = new Dictionary<string, double>();
+            Dictionary<string, double> newPricePrecision = new Dictionary<string, double>();
+            Dictionary<string, double> newMin = new Dictionary<string, double>();
+            Dictionary<string, double> newMinNotional = new Dictionary<string, double>();
             try
             {
                 // A parse failure or a missing Symbols or Filters list throws and lands in the
@@ -75,38 +75,38 @@ namespace Binance_BOT
                 // type for one symbol, which discards the whole load.
                 for (int i = 0; i < infoX.Symbols.Count; i++)
                 {
-                    dictionary.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), System.Convert.ToString(infoX.Symbols[i].Pricission));
-                    dictionary2.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), System.Convert.ToString(infoX.Symbols[i].QuotePrecision));
-                    for (int j = 0; j < System.Convert.ToInt32(infoX.Symbols[i].Filter.Count); j++)
+                    newDetails.Add(infoX.Symbols[i].Symbol, System.Convert.ToString(infoX.Symbols[i].Pricission));
+                    newDetails2.Add(infoX.Symbols[i].Symbol, System.Convert.ToString(infoX.Symbols[i].QuotePrecision));
+                    for (int j = 0; j < infoX.Symbols[i].Filter.Count; j++)
                     {
-                        if (System.Convert.ToString(infoX.Symbols[i].Filter[j].Type) == "LOT_SIZE")
+                        if (infoX.Symbols[i].Filter[j].Type == "LOT_SIZE")
                         {
-                            dictionary5.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filter[j].Min);
+                            newMin.Add(infoX.Symbols[i].Symbol, infoX.Symbols[i].Filter[j].Min);
                         }
 
-                        if (System.Convert.ToString(infoX.Symbols[i].Filter[j].Type) == "MIN_NOTIONAL")
+                        if (infoX.Symbols[i].Filter[j].Type == "MIN_NOTIONAL")
                         {
-                            dictionary6.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filter[j].MinNotional);
+                            newMinNotional.Add(infoX.Symbols[i].Symbol, infoX.Symbols[i].Filter[j].MinNotional);
                         }
 
-                        if (System.Convert.ToString(infoX.Symbols[i].Filter[j].Type) == "PRICE_FILTER")
+                        if (infoX.Symbols[i].Filter[j].Type == "PRICE_FILTER")
                         {
                             // The price step goes into precision and the minimum price into
                             // price_precision.
-                            dictionary3.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filter[j].Tick);
-                            dictionary4.Add(System.Convert.ToString(infoX.Symbols[i].Symbol), infoX.Symbols[i].Filter[j].MinPrice);
+                            newPrecision.Add(infoX.Symbols[i].Symbol, infoX.Symbols[i].Filter[j].Tick);
+                            newPricePrecision.Add(infoX.Symbols[i].Symbol, infoX.Symbols[i].Filter[j].MinPrice);
                         }
                     }
                 }
 
                 // The six lookups are only published after every symbol parsed, so readers never
                 // see a partly filled set.
-                Binance.details = dictionary;
-                Binance.precision = dictionary3;
-                Binance.price_precision = dictionary4;
-                Binance.details2 = dictionary2;
-                Binance.min = dictionary5;
-                Binance.minNotional = dictionary6;
+                Binance.details = newDetails;
+                Binance.precision = newPrecision;
+                Binance.price_precision = newPricePrecision;
+                Binance.details2 = newDetails2;
+                Binance.min = newMin;
+                Binance.minNotional = newMinNotional;
                 return true;
             }
             catch

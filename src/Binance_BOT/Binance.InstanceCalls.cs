@@ -32,7 +32,6 @@ namespace Binance_BOT
             // Replace works on the whole text, so a "bids" inside any other key or value is
             // renamed as well.
             answer = answer.Replace("bids", "Bids");
-            Dictionary<String, double> dic = new Dictionary<String, double>();
             LevelII levelII = JsonConvert.DeserializeObject<LevelII>(answer);
             // A book with either side empty returns null, the same result as a failed request.
             if (levelII == null || levelII.Bids == null || levelII.Bids.Count == 0 || levelII.Asks == null || levelII.Asks.Count == 0) return null;
@@ -118,9 +117,8 @@ namespace Binance_BOT
         // Запрос на создание/продление ListenKey
         public async Task<string> GetListenKey()
         {
-            string SECRET_KEY = "";
             string queryString = apiPath + "v1/userDataStream";
-            string answer = await SendSignedRequestWithExtra(queryString, SECRET_KEY, "POST");
+            string answer = await SendSignedRequestWithExtra(queryString, "", "POST");
             if (answer.Length < 2) return "";
             if (answer.StartsWith("{\"code\":-1003,", StringComparison.Ordinal)) return "";
             try
@@ -142,7 +140,6 @@ namespace Binance_BOT
         {
             return await Task.Run(async () =>
             {
-                string SECRET_KEY = "";
                 string queryString = "listenKey=" + ListenKey;
                 string answer = await SendSignedRequest(API_KEY, apiPath + "v1/userDataStream?" + queryString, "DELETE");
                 return answer;

@@ -57,13 +57,12 @@ namespace Binance_BOT
 
         private static async Task<string> GetServerTime()
         {
-            string emptyParam = "";
             string address = apiPath + "v1/time";
-            string getMarketData = await SendSignedRequest(emptyParam, address);
+            string timeJson = await SendSignedRequest("", address);
 
             // Bodies shorter than five characters cannot hold a server time and would make the
             // Substring below throw.
-            if (getMarketData.Length < 5)
+            if (timeJson.Length < 5)
             {
                 return "";
             }
@@ -71,14 +70,14 @@ namespace Binance_BOT
             // SendSignedRequest reports a failure as text starting "There was an error: ", so a
             // body starting with "There" counts as failure and TimeStamp falls back to the local
             // clock.
-            if (getMarketData.Substring(0, 5) == "There")
+            if (timeJson.Substring(0, 5) == "There")
             {
                 return "";
             }
 
             try
             {
-                Connect connect = JsonConvert.DeserializeObject<Connect>(getMarketData);
+                Connect connect = JsonConvert.DeserializeObject<Connect>(timeJson);
                 double serverTime = connect.ServerTime;
                 return serverTime.ToString();
             }

@@ -53,11 +53,11 @@ namespace Binance_BOT
         /// </summary>
         public static async Task<string> GenerateTimeStamp()
         {
-            var tetl = Network.Get(apiPath + "v1/time", "");
-            var tetl2 = (Connect)JsonConvert.DeserializeObject<Connect>(tetl);
+            var timeJson = Network.Get(apiPath + "v1/time", "");
+            var timeReply = JsonConvert.DeserializeObject<Connect>(timeJson);
             // "F0" writes the millisecond value as a plain integer with no exponent or decimals,
             // so 1.5e12 becomes "1500000000000".
-            return tetl2.ServerTime.ToString("F0");
+            return timeReply.ServerTime.ToString("F0");
         }
 
         public static async Task<string> TestConnection()
@@ -101,14 +101,14 @@ namespace Binance_BOT
         }
 
         /// <summary>
-        /// Non-empty data goes out signed with Secret; url2 is the HTTP method. Both branches
+        /// Non-empty data goes out signed with Secret; method is the HTTP method. Both branches
         /// return "error", so a caller cannot tell a 400 response from any other failure.
         /// </summary>
-        private static async Task<string> SendSignedRequestWithExtra(string url, string data, string url2 = "")
+        private static async Task<string> SendSignedRequestWithExtra(string url, string data, string method = "")
         {
             try
             {
-                return Network.Post(url, data == "" ? data : data + "&signature=" + GenerateSignature(Secret, data), url2);
+                return Network.Post(url, data == "" ? data : data + "&signature=" + GenerateSignature(Secret, data), method);
             }
             catch (Exception ex)
             {
@@ -169,11 +169,11 @@ namespace Binance_BOT
             Dictionary<string, double> l = new Dictionary<string, double>();
             string timestamp = await GenerateTimeStamp();
 
-            string url2 = await SendSignedRequestWithExtra(apiPath + "v3/account",
+            string replyText = await SendSignedRequestWithExtra(apiPath + "v3/account",
                 "timestamp=" + timestamp, "GET");
             try
             {
-                AccountInfo account = JsonConvert.DeserializeObject<AccountInfo>(url2);
+                AccountInfo account = JsonConvert.DeserializeObject<AccountInfo>(replyText);
 
                 foreach (var symbol in account.Balance)
                 {
@@ -186,7 +186,7 @@ namespace Binance_BOT
             {
                 // The raw response is kept so the caller can show what the server returned instead
                 // of an account.
-                ErrorString = url2;
+                ErrorString = replyText;
             }
             return (l);
         }
@@ -196,11 +196,11 @@ namespace Binance_BOT
             Dictionary<string, double> l = new Dictionary<string, double>();
             string timestamp = await GenerateTimeStamp();
             
-            string url2 = await SendSignedRequestWithExtra(apiPath + "v3/account",
+            string replyText = await SendSignedRequestWithExtra(apiPath + "v3/account",
                "timestamp=" + timestamp, "GET");
             try
             {
-                AccountInfo account = JsonConvert.DeserializeObject<AccountInfo>(url2);
+                AccountInfo account = JsonConvert.DeserializeObject<AccountInfo>(replyText);
 
                 foreach (var symbol in account.Balance)
                 {
@@ -211,7 +211,7 @@ namespace Binance_BOT
             }
             catch (Exception ex)
             {
-                ErrorString = url2;
+                ErrorString = replyText;
             }
 
             return (l);
@@ -243,17 +243,17 @@ namespace Binance_BOT
         public static async Task<string> SendOrder(string symbol, string side, string type, double quantity, double price)
         {
             string timestamp = await GenerateTimeStamp();
-            string url2 = await SendSignedRequestWithExtra(apiPath + "v3/order",
+            string replyText = await SendSignedRequestWithExtra(apiPath + "v3/order",
                 "symbol=" + symbol + "&side=" + side + "&type=" + type + "&timeInForce=GTC&quantity=" + quantity.ToString(CultureInfo.InvariantCulture)
                 + "&price=" + price.ToString(CultureInfo.InvariantCulture) + "&timestamp=" + timestamp, "POST");
-            return (url2);
+            return (replyText);
         }
         public static async Task<string> SendOrderMKT(string symbol, string side, double quantity)
         {
             string timestamp = await GenerateTimeStamp();
-            string url2 = await SendSignedRequestWithExtra(apiPath + "v3/order",
+            string replyText = await SendSignedRequestWithExtra(apiPath + "v3/order",
                "symbol=" + symbol + "&side=" + side + "&type=MARKET&quantity=" + quantity.ToString(CultureInfo.InvariantCulture) + "&timestamp=" + timestamp, "POST");
-            return (url2);
+            return (replyText);
         }
         #endregion
 
@@ -261,11 +261,11 @@ namespace Binance_BOT
         {
             try
             {
-                var qq = await SendSignedRequest(apiPath + "v1/depth?symbol=" + symbol);
+                var depthJson = await SendSignedRequest(apiPath + "v1/depth?symbol=" + symbol);
 
                 // The response may hold any JSON, and a failure yields null rather than an
                 // exception.
-                Depth dep = JsonConvert.DeserializeObject<Depth>(qq);
+                Depth dep = JsonConvert.DeserializeObject<Depth>(depthJson);
 
                 return dep;
             }
@@ -282,9 +282,9 @@ namespace Binance_BOT
 
             try
             {
-                string url2 = await SendSignedRequestWithExtra(apiPath + "v3/account",
+                string replyText = await SendSignedRequestWithExtra(apiPath + "v3/account",
                    "timestamp=" + timestamp, "GET");
-                return (JsonConvert.DeserializeObject<Wallet>(url2));
+                return (JsonConvert.DeserializeObject<Wallet>(replyText));
             }
             catch (Exception ex)
             {
@@ -299,11 +299,11 @@ namespace Binance_BOT
             string timestamp = await GenerateTimeStamp();
             try
             {
-                string url2 = await SendSignedRequestWithExtra(apiPath + "v3/openOrders",
+                string replyText = await SendSignedRequestWithExtra(apiPath + "v3/openOrders",
                    "timestamp=" + timestamp, "GET");
                 // The result is expected to be a JSON array, and an object-shaped error body makes
                 // this line throw.
-                List<OpenOrders> op = JsonConvert.DeserializeObject<List<OpenOrders>>(url2);
+                List<OpenOrders> op = JsonConvert.DeserializeObject<List<OpenOrders>>(replyText);
                 return (op);
             }
             catch (Exception ex)
@@ -317,9 +317,9 @@ namespace Binance_BOT
         public static async Task<string> CancelOrder(string symbol, long ordID)
         {
             string timestamp = await GenerateTimeStamp();
-            string url2 = await SendSignedRequestWithExtra(apiPath + "v3/order",
+            string replyText = await SendSignedRequestWithExtra(apiPath + "v3/order",
                     "symbol=" + symbol + "&orderId=" + ordID + "&timestamp=" + timestamp, "DELETE");
-            return (url2);
+            return (replyText);
         }
 
         public static async Task<string> CreateListenKey()

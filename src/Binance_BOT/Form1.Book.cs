@@ -96,7 +96,7 @@ namespace Binance_BOT
       }
       catch (Exception ex)
       {
-        this.addLog(string.Concat(new string[5] { "onReceive", msg, "Exception", ex.Message, "Exception" }), Color.Red);
+        this.addLog("onReceive" + msg + "Exception" + ex.Message + "Exception", Color.Red);
       }
     }
   }
