@@ -11,11 +11,11 @@ namespace Binance_BOT
     public partial class Binance
     {
         /// <summary>
-        /// Sends one request whose verb is picked by matching requestBody against fixed strings;
-        /// the body for POST and PUT comes from apiKey, not requestBody. If requestBody matches
-        /// none of them, no request is made and the initial value is returned.
+        /// Sends one request whose verb is picked by matching method against fixed strings; the
+        /// body for POST and PUT is requestContent. If method matches none of them, no request is
+        /// made and the initial value is returned.
         /// </summary>
-        public static async Task<string> SendHttpRequest(string requestUrl, string requestBody, string apiKey)
+        public static async Task<string> SendHttpRequest(string requestUrl, string method, string requestContent)
         {
             // Default result, returned unchanged when no verb branch runs.
             string responseBody = StringTable.Lookup(2580);
@@ -25,7 +25,7 @@ namespace Binance_BOT
 
             // The branches are separate ifs, so if two lookups held the same text, both requests
             // would run and the later result would overwrite the earlier one.
-            if (requestBody == StringTable.Lookup(2618))
+            if (method == StringTable.Lookup(2618))
             {
                 try
                 {
@@ -53,26 +53,26 @@ namespace Binance_BOT
                 }
             }
 
-            if (requestBody == StringTable.Lookup(2671))
+            if (method == StringTable.Lookup(2671))
             {
                 try
                 {
-                    // The body is the UTF-8 bytes of apiKey, sent with a content type set
+                    // The body is the UTF-8 bytes of requestContent, sent with a content type set
                     // explicitly from the lookup.
-                    byte[] firstBytes = Encoding.UTF8.GetBytes(apiKey);
-                    ByteArrayContent firstContent = new ByteArrayContent(firstBytes);
-                    firstContent.Headers.ContentType = new MediaTypeHeaderValue(StringTable.Lookup(2680));
+                    byte[] postBytes = Encoding.UTF8.GetBytes(requestContent);
+                    ByteArrayContent postContent = new ByteArrayContent(postBytes);
+                    postContent.Headers.ContentType = new MediaTypeHeaderValue(StringTable.Lookup(2680));
 
-                    using (HttpClient firstClient = new HttpClient())
+                    using (HttpClient postClient = new HttpClient())
                     {
-                        firstClient.DefaultRequestHeaders.Add(StringTable.Lookup(2625), baseUrl);
-                        firstClient.DefaultRequestHeaders.Add(StringTable.Lookup(2646), ApiKey);
+                        postClient.DefaultRequestHeaders.Add(StringTable.Lookup(2625), baseUrl);
+                        postClient.DefaultRequestHeaders.Add(StringTable.Lookup(2646), ApiKey);
 
-                        using (HttpResponseMessage firstResponse = await firstClient.PostAsync(new Uri(requestUrl), firstContent))
+                        using (HttpResponseMessage postResponse = await postClient.PostAsync(new Uri(requestUrl), postContent))
                         {
-                            byte[] firstResultBytes = await firstResponse.Content.ReadAsByteArrayAsync();
+                            byte[] postResultBytes = await postResponse.Content.ReadAsByteArrayAsync();
                             // Decoded as UTF-8 no matter which charset the response declares.
-                            responseBody = Encoding.UTF8.GetString(firstResultBytes, 0, firstResultBytes.Length);
+                            responseBody = Encoding.UTF8.GetString(postResultBytes, 0, postResultBytes.Length);
                         }
                     }
                 }
@@ -82,24 +82,24 @@ namespace Binance_BOT
                 }
             }
 
-            if (requestBody == StringTable.Lookup(2713))
+            if (method == StringTable.Lookup(2713))
             {
                 try
                 {
                     // Same body construction as the POST branch.
-                    byte[] secondBytes = Encoding.UTF8.GetBytes(apiKey);
-                    ByteArrayContent secondContent = new ByteArrayContent(secondBytes);
-                    secondContent.Headers.ContentType = new MediaTypeHeaderValue(StringTable.Lookup(2680));
+                    byte[] putBytes = Encoding.UTF8.GetBytes(requestContent);
+                    ByteArrayContent putContent = new ByteArrayContent(putBytes);
+                    putContent.Headers.ContentType = new MediaTypeHeaderValue(StringTable.Lookup(2680));
 
-                    using (HttpClient secondClient = new HttpClient())
+                    using (HttpClient putClient = new HttpClient())
                     {
-                        secondClient.DefaultRequestHeaders.Add(StringTable.Lookup(2625), baseUrl);
-                        secondClient.DefaultRequestHeaders.Add(StringTable.Lookup(2646), ApiKey);
+                        putClient.DefaultRequestHeaders.Add(StringTable.Lookup(2625), baseUrl);
+                        putClient.DefaultRequestHeaders.Add(StringTable.Lookup(2646), ApiKey);
 
-                        using (HttpResponseMessage secondResponse = await secondClient.PutAsync(new Uri(requestUrl), secondContent))
+                        using (HttpResponseMessage putResponse = await putClient.PutAsync(new Uri(requestUrl), putContent))
                         {
-                            byte[] secondResultBytes = await secondResponse.Content.ReadAsByteArrayAsync();
-                            responseBody = Encoding.UTF8.GetString(secondResultBytes, 0, secondResultBytes.Length);
+                            byte[] putResultBytes = await putResponse.Content.ReadAsByteArrayAsync();
+                            responseBody = Encoding.UTF8.GetString(putResultBytes, 0, putResultBytes.Length);
                         }
                     }
                 }
@@ -109,18 +109,18 @@ namespace Binance_BOT
                 }
             }
 
-            if (requestBody == StringTable.Lookup(2720))
+            if (method == StringTable.Lookup(2720))
             {
                 try
                 {
-                    using (HttpClient thirdClient = new HttpClient())
+                    using (HttpClient deleteClient = new HttpClient())
                     {
-                        thirdClient.DefaultRequestHeaders.Add(StringTable.Lookup(2625), baseUrl);
-                        thirdClient.DefaultRequestHeaders.Add(StringTable.Lookup(2646), ApiKey);
+                        deleteClient.DefaultRequestHeaders.Add(StringTable.Lookup(2625), baseUrl);
+                        deleteClient.DefaultRequestHeaders.Add(StringTable.Lookup(2646), ApiKey);
 
-                        using (HttpResponseMessage thirdResponse = await thirdClient.DeleteAsync(new Uri(requestUrl)))
+                        using (HttpResponseMessage deleteResponse = await deleteClient.DeleteAsync(new Uri(requestUrl)))
                         {
-                            responseBody = await thirdResponse.Content.ReadAsStringAsync();
+                            responseBody = await deleteResponse.Content.ReadAsStringAsync();
                         }
                     }
                 }
