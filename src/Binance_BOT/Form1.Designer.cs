@@ -16,34 +16,34 @@ namespace Binance_BOT
             connectionGroupBox = new GroupBox();
             cancelButton = new Button();
             startButton = new Button();
-            stopButton = new Button();
-            sendButton = new Button();
-            quantityTextBox = new TextBox();
-            priceTextBox = new TextBox();
-            symbolLabel = new Label();
-            priceLabel = new Label();
+            saveButton = new Button();
+            loadButton = new Button();
+            apiKeyTextBox = new TextBox();
+            secretTextBox = new TextBox();
+            apiKeyLabel = new Label();
+            secretLabel = new Label();
             logGroupBox = new GroupBox();
             logBox = new RichTextBox();
             leftSplitContainer = new SplitContainer();
             rightSplitContainer = new SplitContainer();
             tradeGroupBox = new GroupBox();
-            balanceGrid = new DataGridView();
-            assetColumn = new DataGridViewTextBoxColumn();
+            tradeGrid = new DataGridView();
+            pairColumn = new DataGridViewTextBoxColumn();
             isBuyColumn = new DataGridViewCheckBoxColumn();
             isActiveColumn = new DataGridViewCheckBoxColumn();
             priceColumn = new DataGridViewTextBoxColumn();
             quantityColumn = new DataGridViewTextBoxColumn();
-            symbolColumn = new DataGridViewTextBoxColumn();
-            balanceGroupBox = new GroupBox();
-            messageListBox = new ListBox();
+            noteColumn = new DataGridViewTextBoxColumn();
+            bookGroupBox = new GroupBox();
+            bookListBox = new ListBox();
             ordersSplitContainer = new SplitContainer();
             openOrdersGroupBox = new GroupBox();
             openOrdersGrid = new DataGridView();
-            statusColumn = new DataGridViewTextBoxColumn();
+            orderSymbolColumn = new DataGridViewTextBoxColumn();
             orderIdColumn = new DataGridViewTextBoxColumn();
-            timeColumn = new DataGridViewTextBoxColumn();
-            depthGroupBox = new GroupBox();
-            symbolList = new ListBox();
+            orderPriceColumn = new DataGridViewTextBoxColumn();
+            quotesGroupBox = new GroupBox();
+            quotesListBox = new ListBox();
             refreshTimer = new System.Windows.Forms.Timer(components);
             pollTimer = new System.Windows.Forms.Timer(components);
             reconnectTimer = new System.Windows.Forms.Timer(components);
@@ -66,15 +66,15 @@ namespace Binance_BOT
             rightSplitContainer.Panel2.SuspendLayout();
             rightSplitContainer.SuspendLayout();
             tradeGroupBox.SuspendLayout();
-            ((ISupportInitialize)balanceGrid).BeginInit();
-            balanceGroupBox.SuspendLayout();
+            ((ISupportInitialize)tradeGrid).BeginInit();
+            bookGroupBox.SuspendLayout();
             ((ISupportInitialize)ordersSplitContainer).BeginInit();
             ordersSplitContainer.Panel1.SuspendLayout();
             ordersSplitContainer.Panel2.SuspendLayout();
             ordersSplitContainer.SuspendLayout();
             openOrdersGroupBox.SuspendLayout();
             ((ISupportInitialize)openOrdersGrid).BeginInit();
-            depthGroupBox.SuspendLayout();
+            quotesGroupBox.SuspendLayout();
             SuspendLayout();
             // 
             // mainSplitContainer
@@ -106,12 +106,12 @@ namespace Binance_BOT
             connectionGroupBox.BackColor = Onyx.Get();
             connectionGroupBox.Controls.Add(cancelButton);
             connectionGroupBox.Controls.Add(startButton);
-            connectionGroupBox.Controls.Add(stopButton);
-            connectionGroupBox.Controls.Add(sendButton);
-            connectionGroupBox.Controls.Add(quantityTextBox);
-            connectionGroupBox.Controls.Add(priceTextBox);
-            connectionGroupBox.Controls.Add(symbolLabel);
-            connectionGroupBox.Controls.Add(priceLabel);
+            connectionGroupBox.Controls.Add(saveButton);
+            connectionGroupBox.Controls.Add(loadButton);
+            connectionGroupBox.Controls.Add(apiKeyTextBox);
+            connectionGroupBox.Controls.Add(secretTextBox);
+            connectionGroupBox.Controls.Add(apiKeyLabel);
+            connectionGroupBox.Controls.Add(secretLabel);
             connectionGroupBox.Dock = (DockStyle)AppConfig.Get(852);
             connectionGroupBox.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(856), (FontStyle)AppConfig.Get(860), (GraphicsUnit)AppConfig.Get(864), (byte)AppConfig.Get(868));
             connectionGroupBox.ForeColor = Juniper.Get();
@@ -147,66 +147,66 @@ namespace Binance_BOT
             startButton.TabIndex = AppConfig.Get(972);
             startButton.Text = StringTable.Lookup(1218);
             startButton.UseVisualStyleBackColor = AppConfig.Get(976) != 0;
-            startButton.Click += OnSymbolChangedAsync;
+            startButton.Click += OnStartClickAsync;
             // 
-            // stopButton
+            // saveButton
             // 
-            stopButton.BackColor = Quartz.Get();
-            stopButton.Enabled = AppConfig.Get(980) != 0;
-            stopButton.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(984), (FontStyle)AppConfig.Get(988), (GraphicsUnit)AppConfig.Get(992), (byte)AppConfig.Get(996));
-            stopButton.ForeColor = Onyx.Get();
-            stopButton.Location = new System.Drawing.Point(AppConfig.Get(1000), AppConfig.Get(1004));
-            stopButton.Name = StringTable.Lookup(1253);
-            stopButton.Size = new System.Drawing.Size(AppConfig.Get(1008), AppConfig.Get(1012));
-            stopButton.TabIndex = AppConfig.Get(1016);
-            stopButton.Text = StringTable.Lookup(1268);
-            stopButton.UseVisualStyleBackColor = AppConfig.Get(1020) != 0;
-            stopButton.Click += OnSaveDataAsync;
+            saveButton.BackColor = Quartz.Get();
+            saveButton.Enabled = AppConfig.Get(980) != 0;
+            saveButton.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(984), (FontStyle)AppConfig.Get(988), (GraphicsUnit)AppConfig.Get(992), (byte)AppConfig.Get(996));
+            saveButton.ForeColor = Onyx.Get();
+            saveButton.Location = new System.Drawing.Point(AppConfig.Get(1000), AppConfig.Get(1004));
+            saveButton.Name = StringTable.Lookup(1253);
+            saveButton.Size = new System.Drawing.Size(AppConfig.Get(1008), AppConfig.Get(1012));
+            saveButton.TabIndex = AppConfig.Get(1016);
+            saveButton.Text = StringTable.Lookup(1268);
+            saveButton.UseVisualStyleBackColor = AppConfig.Get(1020) != 0;
+            saveButton.Click += OnSaveData;
             // 
-            // sendButton
+            // loadButton
             // 
-            sendButton.BackColor = Quartz.Get();
-            sendButton.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(1024), (FontStyle)AppConfig.Get(1028), (GraphicsUnit)AppConfig.Get(1032), (byte)AppConfig.Get(1036));
-            sendButton.ForeColor = Onyx.Get();
-            sendButton.Location = new System.Drawing.Point(AppConfig.Get(1040), AppConfig.Get(1044));
-            sendButton.Name = StringTable.Lookup(1287);
-            sendButton.Size = new System.Drawing.Size(AppConfig.Get(1048), AppConfig.Get(1052));
-            sendButton.TabIndex = AppConfig.Get(1056);
-            sendButton.Text = StringTable.Lookup(1302);
-            sendButton.UseVisualStyleBackColor = AppConfig.Get(1060) != 0;
-            sendButton.Click += OnLoadDataAsync;
+            loadButton.BackColor = Quartz.Get();
+            loadButton.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(1024), (FontStyle)AppConfig.Get(1028), (GraphicsUnit)AppConfig.Get(1032), (byte)AppConfig.Get(1036));
+            loadButton.ForeColor = Onyx.Get();
+            loadButton.Location = new System.Drawing.Point(AppConfig.Get(1040), AppConfig.Get(1044));
+            loadButton.Name = StringTable.Lookup(1287);
+            loadButton.Size = new System.Drawing.Size(AppConfig.Get(1048), AppConfig.Get(1052));
+            loadButton.TabIndex = AppConfig.Get(1056);
+            loadButton.Text = StringTable.Lookup(1302);
+            loadButton.UseVisualStyleBackColor = AppConfig.Get(1060) != 0;
+            loadButton.Click += OnLoadDataAsync;
             // 
-            // quantityTextBox
+            // apiKeyTextBox
             // 
-            quantityTextBox.Location = new System.Drawing.Point(AppConfig.Get(1064), AppConfig.Get(1068));
-            quantityTextBox.Name = StringTable.Lookup(1341);
-            quantityTextBox.Size = new System.Drawing.Size(AppConfig.Get(1072), AppConfig.Get(1076));
-            quantityTextBox.TabIndex = AppConfig.Get(1080);
+            apiKeyTextBox.Location = new System.Drawing.Point(AppConfig.Get(1064), AppConfig.Get(1068));
+            apiKeyTextBox.Name = StringTable.Lookup(1341);
+            apiKeyTextBox.Size = new System.Drawing.Size(AppConfig.Get(1072), AppConfig.Get(1076));
+            apiKeyTextBox.TabIndex = AppConfig.Get(1080);
             // 
-            // priceTextBox
+            // secretTextBox
             // 
-            priceTextBox.Location = new System.Drawing.Point(AppConfig.Get(1084), AppConfig.Get(1088));
-            priceTextBox.Name = StringTable.Lookup(1358);
-            priceTextBox.Size = new System.Drawing.Size(AppConfig.Get(1092), AppConfig.Get(1096));
-            priceTextBox.TabIndex = AppConfig.Get(1100);
+            secretTextBox.Location = new System.Drawing.Point(AppConfig.Get(1084), AppConfig.Get(1088));
+            secretTextBox.Name = StringTable.Lookup(1358);
+            secretTextBox.Size = new System.Drawing.Size(AppConfig.Get(1092), AppConfig.Get(1096));
+            secretTextBox.TabIndex = AppConfig.Get(1100);
             // 
-            // symbolLabel
+            // apiKeyLabel
             // 
-            symbolLabel.AutoSize = AppConfig.Get(1104) != 0;
-            symbolLabel.Location = new System.Drawing.Point(AppConfig.Get(1108), AppConfig.Get(1112));
-            symbolLabel.Name = StringTable.Lookup(1375);
-            symbolLabel.Size = new System.Drawing.Size(AppConfig.Get(1116), AppConfig.Get(1120));
-            symbolLabel.TabIndex = AppConfig.Get(1124);
-            symbolLabel.Text = StringTable.Lookup(1388);
+            apiKeyLabel.AutoSize = AppConfig.Get(1104) != 0;
+            apiKeyLabel.Location = new System.Drawing.Point(AppConfig.Get(1108), AppConfig.Get(1112));
+            apiKeyLabel.Name = StringTable.Lookup(1375);
+            apiKeyLabel.Size = new System.Drawing.Size(AppConfig.Get(1116), AppConfig.Get(1120));
+            apiKeyLabel.TabIndex = AppConfig.Get(1124);
+            apiKeyLabel.Text = StringTable.Lookup(1388);
             // 
-            // priceLabel
+            // secretLabel
             // 
-            priceLabel.AutoSize = AppConfig.Get(1128) != 0;
-            priceLabel.Location = new System.Drawing.Point(AppConfig.Get(1132), AppConfig.Get(1136));
-            priceLabel.Name = StringTable.Lookup(1411);
-            priceLabel.Size = new System.Drawing.Size(AppConfig.Get(1140), AppConfig.Get(1144));
-            priceLabel.TabIndex = AppConfig.Get(1148);
-            priceLabel.Text = StringTable.Lookup(1424);
+            secretLabel.AutoSize = AppConfig.Get(1128) != 0;
+            secretLabel.Location = new System.Drawing.Point(AppConfig.Get(1132), AppConfig.Get(1136));
+            secretLabel.Name = StringTable.Lookup(1411);
+            secretLabel.Size = new System.Drawing.Size(AppConfig.Get(1140), AppConfig.Get(1144));
+            secretLabel.TabIndex = AppConfig.Get(1148);
+            secretLabel.Text = StringTable.Lookup(1424);
             // 
             // logGroupBox
             // 
@@ -249,7 +249,7 @@ namespace Binance_BOT
             rightSplitContainer.Name = StringTable.Lookup(1553);
             rightSplitContainer.Orientation = (Orientation)AppConfig.Get(1244);
             rightSplitContainer.Panel1.Controls.Add(tradeGroupBox);
-            rightSplitContainer.Panel2.Controls.Add(balanceGroupBox);
+            rightSplitContainer.Panel2.Controls.Add(bookGroupBox);
             rightSplitContainer.Size = new System.Drawing.Size(AppConfig.Get(1248), AppConfig.Get(1252));
             rightSplitContainer.SplitterDistance = AppConfig.Get(1256);
             rightSplitContainer.TabIndex = AppConfig.Get(1260);
@@ -257,7 +257,7 @@ namespace Binance_BOT
             // tradeGroupBox
             // 
             tradeGroupBox.BackColor = Onyx.Get();
-            tradeGroupBox.Controls.Add(balanceGrid);
+            tradeGroupBox.Controls.Add(tradeGrid);
             tradeGroupBox.Dock = (DockStyle)AppConfig.Get(1264);
             tradeGroupBox.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(1268), (FontStyle)AppConfig.Get(1272), (GraphicsUnit)AppConfig.Get(1276), (byte)AppConfig.Get(1280));
             tradeGroupBox.ForeColor = Cinder.Get();
@@ -268,33 +268,33 @@ namespace Binance_BOT
             tradeGroupBox.TabStop = AppConfig.Get(1304) != 0;
             tradeGroupBox.Text = StringTable.Lookup(1603);
             // 
-            // balanceGrid
+            // tradeGrid
             // 
-            balanceGrid.AutoSizeColumnsMode = (DataGridViewAutoSizeColumnsMode)AppConfig.Get(1308);
-            balanceGrid.BackgroundColor = Quartz.Get();
-            balanceGrid.ColumnHeadersHeightSizeMode = (DataGridViewColumnHeadersHeightSizeMode)AppConfig.Get(1312);
-            DataGridViewColumn[] balanceColumns = new DataGridViewColumn[AppConfig.Get(1316)];
-            balanceColumns[AppConfig.Get(1320)] = assetColumn;
-            balanceColumns[AppConfig.Get(1324)] = isBuyColumn;
-            balanceColumns[AppConfig.Get(1328)] = isActiveColumn;
-            balanceColumns[AppConfig.Get(1332)] = priceColumn;
-            balanceColumns[AppConfig.Get(1336)] = quantityColumn;
-            balanceColumns[AppConfig.Get(1340)] = symbolColumn;
-            balanceGrid.Columns.AddRange(balanceColumns);
-            balanceGrid.Dock = (DockStyle)AppConfig.Get(1344);
-            balanceGrid.Location = new System.Drawing.Point(AppConfig.Get(1348), AppConfig.Get(1352));
-            balanceGrid.Name = StringTable.Lookup(1636);
-            balanceGrid.RowHeadersVisible = AppConfig.Get(1356) != 0;
-            balanceGrid.Size = new System.Drawing.Size(AppConfig.Get(1360), AppConfig.Get(1364));
-            balanceGrid.TabIndex = AppConfig.Get(1368);
-            balanceGrid.CellClick += HandleGridCellClick;
-            balanceGrid.UserAddedRow += FormatGridRow;
+            tradeGrid.AutoSizeColumnsMode = (DataGridViewAutoSizeColumnsMode)AppConfig.Get(1308);
+            tradeGrid.BackgroundColor = Quartz.Get();
+            tradeGrid.ColumnHeadersHeightSizeMode = (DataGridViewColumnHeadersHeightSizeMode)AppConfig.Get(1312);
+            DataGridViewColumn[] tradeColumns = new DataGridViewColumn[AppConfig.Get(1316)];
+            tradeColumns[AppConfig.Get(1320)] = pairColumn;
+            tradeColumns[AppConfig.Get(1324)] = isBuyColumn;
+            tradeColumns[AppConfig.Get(1328)] = isActiveColumn;
+            tradeColumns[AppConfig.Get(1332)] = priceColumn;
+            tradeColumns[AppConfig.Get(1336)] = quantityColumn;
+            tradeColumns[AppConfig.Get(1340)] = noteColumn;
+            tradeGrid.Columns.AddRange(tradeColumns);
+            tradeGrid.Dock = (DockStyle)AppConfig.Get(1344);
+            tradeGrid.Location = new System.Drawing.Point(AppConfig.Get(1348), AppConfig.Get(1352));
+            tradeGrid.Name = StringTable.Lookup(1636);
+            tradeGrid.RowHeadersVisible = AppConfig.Get(1356) != 0;
+            tradeGrid.Size = new System.Drawing.Size(AppConfig.Get(1360), AppConfig.Get(1364));
+            tradeGrid.TabIndex = AppConfig.Get(1368);
+            tradeGrid.CellClick += HandleGridCellClick;
+            tradeGrid.UserAddedRow += FormatGridRow;
             // 
-            // assetColumn
+            // pairColumn
             // 
-            assetColumn.HeaderText = StringTable.Lookup(1663);
-            assetColumn.Name = StringTable.Lookup(1672);
-            assetColumn.SortMode = (DataGridViewColumnSortMode)AppConfig.Get(1372);
+            pairColumn.HeaderText = StringTable.Lookup(1663);
+            pairColumn.Name = StringTable.Lookup(1672);
+            pairColumn.SortMode = (DataGridViewColumnSortMode)AppConfig.Get(1372);
             // 
             // isBuyColumn
             // 
@@ -320,36 +320,36 @@ namespace Binance_BOT
             quantityColumn.Name = StringTable.Lookup(1816);
             quantityColumn.SortMode = (DataGridViewColumnSortMode)AppConfig.Get(1388);
             // 
-            // symbolColumn
+            // noteColumn
             // 
-            symbolColumn.HeaderText = StringTable.Lookup(1831);
-            symbolColumn.Name = StringTable.Lookup(1844);
-            symbolColumn.SortMode = (DataGridViewColumnSortMode)AppConfig.Get(1392);
+            noteColumn.HeaderText = StringTable.Lookup(1831);
+            noteColumn.Name = StringTable.Lookup(1844);
+            noteColumn.SortMode = (DataGridViewColumnSortMode)AppConfig.Get(1392);
             // 
-            // balanceGroupBox
+            // bookGroupBox
             // 
-            balanceGroupBox.BackColor = Onyx.Get();
-            balanceGroupBox.Controls.Add(messageListBox);
-            balanceGroupBox.Dock = (DockStyle)AppConfig.Get(1396);
-            balanceGroupBox.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(1400), (FontStyle)AppConfig.Get(1404), (GraphicsUnit)AppConfig.Get(1408), (byte)AppConfig.Get(1412));
-            balanceGroupBox.ForeColor = Juniper.Get();
-            balanceGroupBox.Location = new System.Drawing.Point(AppConfig.Get(1416), AppConfig.Get(1420));
-            balanceGroupBox.Name = StringTable.Lookup(1859);
-            balanceGroupBox.Size = new System.Drawing.Size(AppConfig.Get(1424), AppConfig.Get(1428));
-            balanceGroupBox.TabIndex = AppConfig.Get(1432);
-            balanceGroupBox.TabStop = AppConfig.Get(1436) != 0;
-            balanceGroupBox.Text = StringTable.Lookup(1878);
+            bookGroupBox.BackColor = Onyx.Get();
+            bookGroupBox.Controls.Add(bookListBox);
+            bookGroupBox.Dock = (DockStyle)AppConfig.Get(1396);
+            bookGroupBox.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(1400), (FontStyle)AppConfig.Get(1404), (GraphicsUnit)AppConfig.Get(1408), (byte)AppConfig.Get(1412));
+            bookGroupBox.ForeColor = Juniper.Get();
+            bookGroupBox.Location = new System.Drawing.Point(AppConfig.Get(1416), AppConfig.Get(1420));
+            bookGroupBox.Name = StringTable.Lookup(1859);
+            bookGroupBox.Size = new System.Drawing.Size(AppConfig.Get(1424), AppConfig.Get(1428));
+            bookGroupBox.TabIndex = AppConfig.Get(1432);
+            bookGroupBox.TabStop = AppConfig.Get(1436) != 0;
+            bookGroupBox.Text = StringTable.Lookup(1878);
             // 
-            // messageListBox
+            // bookListBox
             // 
-            messageListBox.BackColor = Quartz.Get();
-            messageListBox.Dock = (DockStyle)AppConfig.Get(1440);
-            messageListBox.FormattingEnabled = AppConfig.Get(1444) != 0;
-            messageListBox.ItemHeight = AppConfig.Get(1448);
-            messageListBox.Location = new System.Drawing.Point(AppConfig.Get(1452), AppConfig.Get(1456));
-            messageListBox.Name = StringTable.Lookup(1901);
-            messageListBox.Size = new System.Drawing.Size(AppConfig.Get(1460), AppConfig.Get(1464));
-            messageListBox.TabIndex = AppConfig.Get(1468);
+            bookListBox.BackColor = Quartz.Get();
+            bookListBox.Dock = (DockStyle)AppConfig.Get(1440);
+            bookListBox.FormattingEnabled = AppConfig.Get(1444) != 0;
+            bookListBox.ItemHeight = AppConfig.Get(1448);
+            bookListBox.Location = new System.Drawing.Point(AppConfig.Get(1452), AppConfig.Get(1456));
+            bookListBox.Name = StringTable.Lookup(1901);
+            bookListBox.Size = new System.Drawing.Size(AppConfig.Get(1460), AppConfig.Get(1464));
+            bookListBox.TabIndex = AppConfig.Get(1468);
             // 
             // ordersSplitContainer
             // 
@@ -358,7 +358,7 @@ namespace Binance_BOT
             ordersSplitContainer.Name = StringTable.Lookup(1918);
             ordersSplitContainer.Orientation = (Orientation)AppConfig.Get(1484);
             ordersSplitContainer.Panel1.Controls.Add(openOrdersGroupBox);
-            ordersSplitContainer.Panel2.Controls.Add(depthGroupBox);
+            ordersSplitContainer.Panel2.Controls.Add(quotesGroupBox);
             ordersSplitContainer.Size = new System.Drawing.Size(AppConfig.Get(1488), AppConfig.Get(1492));
             ordersSplitContainer.SplitterDistance = AppConfig.Get(1496);
             ordersSplitContainer.TabIndex = AppConfig.Get(1500);
@@ -386,9 +386,9 @@ namespace Binance_BOT
             openOrdersGrid.BackgroundColor = Quartz.Get();
             openOrdersGrid.ColumnHeadersHeightSizeMode = (DataGridViewColumnHeadersHeightSizeMode)AppConfig.Get(1564);
             DataGridViewColumn[] openOrderColumns = new DataGridViewColumn[AppConfig.Get(1568)];
-            openOrderColumns[AppConfig.Get(1572)] = statusColumn;
+            openOrderColumns[AppConfig.Get(1572)] = orderSymbolColumn;
             openOrderColumns[AppConfig.Get(1576)] = orderIdColumn;
-            openOrderColumns[AppConfig.Get(1580)] = timeColumn;
+            openOrderColumns[AppConfig.Get(1580)] = orderPriceColumn;
             openOrdersGrid.Columns.AddRange(openOrderColumns);
             openOrdersGrid.Dock = (DockStyle)AppConfig.Get(1584);
             openOrdersGrid.EditMode = (DataGridViewEditMode)AppConfig.Get(1588);
@@ -399,12 +399,12 @@ namespace Binance_BOT
             openOrdersGrid.Size = new System.Drawing.Size(AppConfig.Get(1608), AppConfig.Get(1612));
             openOrdersGrid.TabIndex = AppConfig.Get(1616);
             // 
-            // statusColumn
+            // orderSymbolColumn
             // 
-            statusColumn.HeaderText = StringTable.Lookup(1663);
-            statusColumn.Name = StringTable.Lookup(2016);
-            statusColumn.ReadOnly = AppConfig.Get(1620) != 0;
-            statusColumn.SortMode = (DataGridViewColumnSortMode)AppConfig.Get(1624);
+            orderSymbolColumn.HeaderText = StringTable.Lookup(1663);
+            orderSymbolColumn.Name = StringTable.Lookup(2016);
+            orderSymbolColumn.ReadOnly = AppConfig.Get(1620) != 0;
+            orderSymbolColumn.SortMode = (DataGridViewColumnSortMode)AppConfig.Get(1624);
             // 
             // orderIdColumn
             // 
@@ -413,37 +413,37 @@ namespace Binance_BOT
             orderIdColumn.ReadOnly = AppConfig.Get(1628) != 0;
             orderIdColumn.SortMode = (DataGridViewColumnSortMode)AppConfig.Get(1632);
             // 
-            // timeColumn
+            // orderPriceColumn
             // 
-            timeColumn.HeaderText = StringTable.Lookup(2129);
-            timeColumn.Name = StringTable.Lookup(2136);
-            timeColumn.ReadOnly = AppConfig.Get(1636) != 0;
-            timeColumn.SortMode = (DataGridViewColumnSortMode)AppConfig.Get(1640);
+            orderPriceColumn.HeaderText = StringTable.Lookup(2129);
+            orderPriceColumn.Name = StringTable.Lookup(2136);
+            orderPriceColumn.ReadOnly = AppConfig.Get(1636) != 0;
+            orderPriceColumn.SortMode = (DataGridViewColumnSortMode)AppConfig.Get(1640);
             // 
-            // depthGroupBox
+            // quotesGroupBox
             // 
-            depthGroupBox.BackColor = Onyx.Get();
-            depthGroupBox.Controls.Add(symbolList);
-            depthGroupBox.Dock = (DockStyle)AppConfig.Get(1644);
-            depthGroupBox.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(1648), (FontStyle)AppConfig.Get(1652), (GraphicsUnit)AppConfig.Get(1656), (byte)AppConfig.Get(1660));
-            depthGroupBox.ForeColor = Juniper.Get();
-            depthGroupBox.Location = new System.Drawing.Point(AppConfig.Get(1664), AppConfig.Get(1668));
-            depthGroupBox.Name = StringTable.Lookup(2189);
-            depthGroupBox.Size = new System.Drawing.Size(AppConfig.Get(1672), AppConfig.Get(1676));
-            depthGroupBox.TabIndex = AppConfig.Get(1680);
-            depthGroupBox.TabStop = AppConfig.Get(1684) != 0;
-            depthGroupBox.Text = StringTable.Lookup(2208);
+            quotesGroupBox.BackColor = Onyx.Get();
+            quotesGroupBox.Controls.Add(quotesListBox);
+            quotesGroupBox.Dock = (DockStyle)AppConfig.Get(1644);
+            quotesGroupBox.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(1648), (FontStyle)AppConfig.Get(1652), (GraphicsUnit)AppConfig.Get(1656), (byte)AppConfig.Get(1660));
+            quotesGroupBox.ForeColor = Juniper.Get();
+            quotesGroupBox.Location = new System.Drawing.Point(AppConfig.Get(1664), AppConfig.Get(1668));
+            quotesGroupBox.Name = StringTable.Lookup(2189);
+            quotesGroupBox.Size = new System.Drawing.Size(AppConfig.Get(1672), AppConfig.Get(1676));
+            quotesGroupBox.TabIndex = AppConfig.Get(1680);
+            quotesGroupBox.TabStop = AppConfig.Get(1684) != 0;
+            quotesGroupBox.Text = StringTable.Lookup(2208);
             // 
-            // symbolList
+            // quotesListBox
             // 
-            symbolList.BackColor = Quartz.Get();
-            symbolList.Dock = (DockStyle)AppConfig.Get(1688);
-            symbolList.FormattingEnabled = AppConfig.Get(1692) != 0;
-            symbolList.ItemHeight = AppConfig.Get(1696);
-            symbolList.Location = new System.Drawing.Point(AppConfig.Get(1700), AppConfig.Get(1704));
-            symbolList.Name = StringTable.Lookup(2225);
-            symbolList.Size = new System.Drawing.Size(AppConfig.Get(1708), AppConfig.Get(1712));
-            symbolList.TabIndex = AppConfig.Get(1716);
+            quotesListBox.BackColor = Quartz.Get();
+            quotesListBox.Dock = (DockStyle)AppConfig.Get(1688);
+            quotesListBox.FormattingEnabled = AppConfig.Get(1692) != 0;
+            quotesListBox.ItemHeight = AppConfig.Get(1696);
+            quotesListBox.Location = new System.Drawing.Point(AppConfig.Get(1700), AppConfig.Get(1704));
+            quotesListBox.Name = StringTable.Lookup(2225);
+            quotesListBox.Size = new System.Drawing.Size(AppConfig.Get(1708), AppConfig.Get(1712));
+            quotesListBox.TabIndex = AppConfig.Get(1716);
             // 
             // refreshTimer
             // 
@@ -491,15 +491,15 @@ namespace Binance_BOT
             ((ISupportInitialize)rightSplitContainer).EndInit();
             rightSplitContainer.ResumeLayout(AppConfig.Get(1808) != 0);
             tradeGroupBox.ResumeLayout(AppConfig.Get(1812) != 0);
-            ((ISupportInitialize)balanceGrid).EndInit();
-            balanceGroupBox.ResumeLayout(AppConfig.Get(1816) != 0);
+            ((ISupportInitialize)tradeGrid).EndInit();
+            bookGroupBox.ResumeLayout(AppConfig.Get(1816) != 0);
             ordersSplitContainer.Panel1.ResumeLayout(AppConfig.Get(1820) != 0);
             ordersSplitContainer.Panel2.ResumeLayout(AppConfig.Get(1824) != 0);
             ((ISupportInitialize)ordersSplitContainer).EndInit();
             ordersSplitContainer.ResumeLayout(AppConfig.Get(1828) != 0);
             openOrdersGroupBox.ResumeLayout(AppConfig.Get(1832) != 0);
             ((ISupportInitialize)openOrdersGrid).EndInit();
-            depthGroupBox.ResumeLayout(AppConfig.Get(1836) != 0);
+            quotesGroupBox.ResumeLayout(AppConfig.Get(1836) != 0);
             ResumeLayout(AppConfig.Get(1840) != 0);
         }
     }

@@ -31,10 +31,10 @@ namespace Binance_BOT
             {
                 form.BeginInvoke(new Action(() =>
                 {
-                    form.messageListBox.Items.Insert(0, (side == 0 ? "Bid " : "Ask ") + price.ToString(CultureInfo.InvariantCulture));
-                    while (form.messageListBox.Items.Count > count)
+                    form.bookListBox.Items.Insert(0, (side == 0 ? "Bid " : "Ask ") + price.ToString(CultureInfo.InvariantCulture));
+                    while (form.bookListBox.Items.Count > count)
                     {
-                        form.messageListBox.Items.RemoveAt(count);
+                        form.bookListBox.Items.RemoveAt(count);
                     }
                 }));
             }
@@ -82,21 +82,21 @@ namespace Binance_BOT
             try
             {
                 string[] lines = File.ReadAllLines(configFilePath);
-                quantityTextBox.Text = lines[0];
-                priceTextBox.Text = lines[1];
+                apiKeyTextBox.Text = lines[0];
+                secretTextBox.Text = lines[1];
                 Binance.apiPath = lines[2];
                 streamUrl = lines[3];
-                balanceGrid.Rows.Clear();
+                tradeGrid.Rows.Clear();
                 foreach (string line in lines.Skip(4).Where(l => l.Trim() != ""))
                 {
                     string[] cells = line.Split(';');
-                    var row = balanceGrid.Rows[balanceGrid.Rows.Add()];
+                    var row = tradeGrid.Rows[tradeGrid.Rows.Add()];
                     for (int i = 0; i < cells.Length && i < row.Cells.Count; i++)
                     {
-                        row.Cells[i].Value = balanceGrid.Columns[i] is DataGridViewCheckBoxColumn ? (object)bool.Parse(cells[i]) : cells[i];
+                        row.Cells[i].Value = tradeGrid.Columns[i] is DataGridViewCheckBoxColumn ? (object)bool.Parse(cells[i]) : cells[i];
                     }
                 }
-                Binance.Init(quantityTextBox.Text, priceTextBox.Text);
+                Binance.Init(apiKeyTextBox.Text, secretTextBox.Text);
                 if (await Binance.GetAddress() == null)
                 {
                     addLog(Binance.ErrorString, Color.Red);
@@ -115,10 +115,10 @@ namespace Binance_BOT
             }
         }
 
-        private void OnSaveDataAsync(object sender, EventArgs e)
+        private void OnSaveData(object sender, EventArgs e)
         {
-            var lines = new List<string> { quantityTextBox.Text, priceTextBox.Text, Binance.apiPath, streamUrl };
-            foreach (DataGridViewRow row in balanceGrid.Rows)
+            var lines = new List<string> { apiKeyTextBox.Text, secretTextBox.Text, Binance.apiPath, streamUrl };
+            foreach (DataGridViewRow row in tradeGrid.Rows)
             {
                 if (!row.IsNewRow)
                 {

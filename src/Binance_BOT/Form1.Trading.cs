@@ -11,45 +11,45 @@ namespace Binance_BOT
     public partial class Form1 : Form
     {
         /// <summary>
-        /// Rebuilds symbolList from prices, keeping only entries whose value is above 0.5, shown as
+        /// Rebuilds quotesListBox from prices, keeping only entries whose value is above 0.5, shown as
         /// "key - value". An empty dictionary leaves the list empty.
         /// </summary>
         private void FilterPrices(object sender, EventArgs e)
         {
-            // autoTrade works as a reentry guard here: a call made while a rebuild is running
+            // filteringPrices works as a reentry guard here: a call made while a rebuild is running
             // returns at once.
-            if (autoTrade)
+            if (filteringPrices)
             {
                 return;
             }
 
-            autoTrade = true;
+            filteringPrices = true;
 
             // BeginUpdate/EndUpdate keep the ListBox from repainting after every Add during the
             // rebuild.
-            symbolList.BeginUpdate();
-            symbolList.Items.Clear();
+            quotesListBox.BeginUpdate();
+            quotesListBox.Items.Clear();
 
             //Add all coins that are above 0.5 to the list
             foreach (var pair in prices)
             {
                 if (pair.Value > 0.5)
                 {
-                    symbolList.Items.Add(string.Format("{0} - {1}", pair.Key, pair.Value));
+                    quotesListBox.Items.Add(string.Format("{0} - {1}", pair.Key, pair.Value));
                 }
             }
 
-            symbolList.EndUpdate();
+            quotesListBox.EndUpdate();
 
-            autoTrade = false;
+            filteringPrices = false;
         }
 
         private void StartQuoteThread(object sender, EventArgs e)
         {
-            // enableLogging makes this start the quote thread only once; later calls do nothing.
-            if (enableLogging == false)
+            // quoteThreadStarted makes this start the quote thread only once; later calls do nothing.
+            if (quoteThreadStarted == false)
             {
-                enableLogging = true;
+                quoteThreadStarted = true;
 
                 var quoteThread = new System.Threading.Thread(ViewQuotes);
                 quoteThread.Start();
@@ -85,14 +85,14 @@ namespace Binance_BOT
         /// Places the active rows' orders, loads every row's book and opens the stream with a
         /// subscription per pair.
         /// </summary>
-        private async void OnSymbolChangedAsync(object sender, EventArgs e)
+        private async void OnStartClickAsync(object sender, EventArgs e)
         {
             try
             {
                 var pairs = new List<string>();
-                foreach (DataGridViewRow row in balanceGrid.Rows)
+                foreach (DataGridViewRow row in tradeGrid.Rows)
                 {
-                    string pair = Convert.ToString(row.Cells[assetColumn.Index].Value);
+                    string pair = Convert.ToString(row.Cells[pairColumn.Index].Value);
                     if (row.IsNewRow || pair == "")
                     {
                         continue;
@@ -147,9 +147,9 @@ namespace Binance_BOT
 
         private void HandleGridCellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && balanceGrid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && tradeGrid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
             {
-                balanceGrid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                tradeGrid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
         }
     }

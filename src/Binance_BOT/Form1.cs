@@ -21,9 +21,9 @@ namespace Binance_BOT
 
 		private int maxRetries;
 
-		private bool enableLogging;
+		private bool quoteThreadStarted;
 
-		private bool autoTrade;
+		private bool filteringPrices;
 
 		private bool useTestnet;
 
@@ -71,19 +71,19 @@ namespace Binance_BOT
 
 		private GroupBox connectionGroupBox;
 
-		private TextBox priceTextBox;
+		private TextBox secretTextBox;
 
-		private Label symbolLabel;
+		private Label apiKeyLabel;
 
-		private Label priceLabel;
+		private Label secretLabel;
 
 		private Button startButton;
 
-		private Button stopButton;
+		private Button saveButton;
 
-		private Button sendButton;
+		private Button loadButton;
 
-		private TextBox quantityTextBox;
+		private TextBox apiKeyTextBox;
 
 		private Button cancelButton;
 
@@ -97,19 +97,19 @@ namespace Binance_BOT
 
 		private GroupBox tradeGroupBox;
 
-		private GroupBox balanceGroupBox;
+		private GroupBox bookGroupBox;
 
 		private SplitContainer ordersSplitContainer;
 
-		private DataGridView balanceGrid;
+		private DataGridView tradeGrid;
 
 		private GroupBox openOrdersGroupBox;
 
 		private DataGridView openOrdersGrid;
 
-		private GroupBox depthGroupBox;
+		private GroupBox quotesGroupBox;
 
-		private DataGridViewTextBoxColumn assetColumn;
+		private DataGridViewTextBoxColumn pairColumn;
 
 		private DataGridViewCheckBoxColumn isBuyColumn;
 
@@ -119,23 +119,23 @@ namespace Binance_BOT
 
 		private DataGridViewTextBoxColumn quantityColumn;
 
-		private DataGridViewTextBoxColumn symbolColumn;
+		private DataGridViewTextBoxColumn noteColumn;
 
-		private DataGridViewTextBoxColumn statusColumn;
+		private DataGridViewTextBoxColumn orderSymbolColumn;
 
 		private DataGridViewTextBoxColumn orderIdColumn;
 
-		private DataGridViewTextBoxColumn timeColumn;
+		private DataGridViewTextBoxColumn orderPriceColumn;
 
 		private System.Windows.Forms.Timer refreshTimer;
 
-		private ListBox symbolList;
+		private ListBox quotesListBox;
 
 		private System.Windows.Forms.Timer pollTimer;
 
 		private System.Windows.Forms.Timer reconnectTimer;
 
-		private ListBox messageListBox;
+		private ListBox bookListBox;
 
 		public Form1()
 		{
@@ -143,8 +143,8 @@ namespace Binance_BOT
 			lastPrice = "";
 			configFilePath = "";
 			maxRetries = AppConfig.Get(1844);
-			enableLogging = (AppConfig.Get(1848) != 0);
-			autoTrade = (AppConfig.Get(1852) != 0);
+			quoteThreadStarted = (AppConfig.Get(1848) != 0);
+			filteringPrices = (AppConfig.Get(1852) != 0);
 			useTestnet = (AppConfig.Get(1856) != 0);
 			// Reads one character of the current culture's decimal separator at a configured
 			// index; an index past the separator's length throws during construction.

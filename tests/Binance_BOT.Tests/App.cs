@@ -103,7 +103,7 @@ namespace Binance_BOT.Tests
         {
             WriteConfig(secret, rows);
             Ui(() => Field<RichTextBox>("logBox").Clear());
-            Click("sendButton");
+            Click("loadButton");
         }
 
         public static async Task<T> Private<T>(string name, params object[] args) =>

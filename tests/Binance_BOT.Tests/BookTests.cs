@@ -37,7 +37,7 @@ namespace Binance_BOT.Tests
             Assert.Equal(5, book.Bids[1].Quantity);
             Assert.Equal(new[] { 100.8, 102, 103, 104, 105, 106 }, book.Asks.Select(q => q.Price));
             Assert.Equal(4, book.Asks[1].Quantity);
-            App.Until(() => app.Ui(() => app.Field<ListBox>("messageListBox").Items.Cast<string>().Take(2).SequenceEqual(new[] { "Ask 100.8", "Bid 100.5" })));
+            App.Until(() => app.Ui(() => app.Field<ListBox>("bookListBox").Items.Cast<string>().Take(2).SequenceEqual(new[] { "Ask 100.8", "Bid 100.5" })));
         }
 
         [Fact]

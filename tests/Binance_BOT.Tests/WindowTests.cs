@@ -30,13 +30,13 @@ namespace Binance_BOT.Tests
             {
                 Assert.Equal(new Size(1024, 700), app.Form.ClientSize);
                 Assert.NotNull(app.Form.Icon);
-                foreach (string name in new[] { "connectionGroupBox", "logGroupBox", "tradeGroupBox", "balanceGroupBox", "openOrdersGroupBox", "depthGroupBox" })
+                foreach (string name in new[] { "connectionGroupBox", "logGroupBox", "tradeGroupBox", "bookGroupBox", "openOrdersGroupBox", "quotesGroupBox" })
                 {
                     var box = app.Field<GroupBox>(name);
                     var bounds = app.Form.RectangleToClient(box.RectangleToScreen(box.ClientRectangle));
                     Assert.True(box.Visible && bounds.Width >= 200 && bounds.Height >= 150 && app.Form.ClientRectangle.Contains(bounds), name + " " + bounds);
                 }
-                foreach (string name in new[] { "sendButton", "stopButton", "startButton", "cancelButton" })
+                foreach (string name in new[] { "loadButton", "saveButton", "startButton", "cancelButton" })
                 {
                     var button = app.Field<Button>(name);
                     Assert.True(button.Visible && button.Enabled && button.Parent.ClientRectangle.Contains(button.Bounds), name);
@@ -53,8 +53,8 @@ namespace Binance_BOT.Tests
             var open = (await Binance.GetOpenOrders());
             app.Ui(() =>
             {
-                Assert.Equal(new[] { App.Key, App.Secret }, new[] { app.Field<TextBox>("quantityTextBox").Text, app.Field<TextBox>("priceTextBox").Text });
-                var grid = app.Field<DataGridView>("balanceGrid");
+                Assert.Equal(new[] { App.Key, App.Secret }, new[] { app.Field<TextBox>("apiKeyTextBox").Text, app.Field<TextBox>("secretTextBox").Text });
+                var grid = app.Field<DataGridView>("tradeGrid");
                 Assert.Equal(true, grid.Rows[0].Cells[0].Value);
                 Assert.Equal("BTCUSDT", grid.Rows[0].Cells[5].Value);
                 Assert.Equal("ETHUSDT", grid.Rows[1].Cells[5].Value);
@@ -69,9 +69,9 @@ namespace Binance_BOT.Tests
         {
             app.Load(App.Secret, ActiveBuy);
             App.Until(() => app.Log.Contains("BTC "));
-            app.Ui(() => { app.Field<TextBox>("priceTextBox").Text = "wrong-secret"; app.Field<RichTextBox>("logBox").Clear(); });
-            app.Click("stopButton");
-            app.Click("sendButton");
+            app.Ui(() => { app.Field<TextBox>("secretTextBox").Text = "wrong-secret"; app.Field<RichTextBox>("logBox").Clear(); });
+            app.Click("saveButton");
+            app.Click("loadButton");
             App.Until(() => app.Log.Contains("wrong Signature or API key"));
             Assert.DoesNotContain("BTC ", app.Log);
         }
@@ -82,9 +82,9 @@ namespace Binance_BOT.Tests
             app.Load(App.Secret, ActiveBuy, Idle);
             File.Delete(app.Config);
             app.Ui(() => app.Field<RichTextBox>("logBox").Clear());
-            app.Click("sendButton");
+            app.Click("loadButton");
             Assert.Contains("No data file at " + app.Config, app.Log);
-            Assert.Equal(3, app.Ui(() => app.Field<DataGridView>("balanceGrid").Rows.Count));
+            Assert.Equal(3, app.Ui(() => app.Field<DataGridView>("tradeGrid").Rows.Count));
         }
 
         [Fact]
@@ -94,12 +94,12 @@ namespace Binance_BOT.Tests
             App.Until(() => app.Log.Contains("BTC "));
             app.Ui(() =>
             {
-                app.Field<DataGridView>("balanceGrid").Rows[0].Cells[2].Value = "42000";
-                app.Field<TextBox>("quantityTextBox").Text = "other-key";
-                app.Field<TextBox>("priceTextBox").Text = "other-secret";
+                app.Field<DataGridView>("tradeGrid").Rows[0].Cells[2].Value = "42000";
+                app.Field<TextBox>("apiKeyTextBox").Text = "other-key";
+                app.Field<TextBox>("secretTextBox").Text = "other-secret";
             });
             File.Delete(app.Config);
-            app.Click("stopButton");
+            app.Click("saveButton");
             Assert.Equal(new[] { "other-key", "other-secret", app.Url, app.Stream, "True;True;42000;0.001;mine;BTCUSDT" }, File.ReadAllLines(app.Config));
         }
 
@@ -108,9 +108,9 @@ namespace Binance_BOT.Tests
         {
             app.Load(App.Secret, ActiveBuy, Idle);
             int before = (await Binance.GetOpenOrders()).Count;
-            app.Ui(() => app.Field<ListBox>("messageListBox").Items.Clear());
+            app.Ui(() => app.Field<ListBox>("bookListBox").Items.Clear());
             app.Click("startButton");
-            App.Until(() => app.Ui(() => app.Field<ListBox>("messageListBox").Items.Count) > 0);
+            App.Until(() => app.Ui(() => app.Field<ListBox>("bookListBox").Items.Count) > 0);
             Assert.Contains("Stream open", app.Log);
             var open = (await Binance.GetOpenOrders());
             Assert.Equal(before + 1, open.Count);
@@ -143,7 +143,7 @@ namespace Binance_BOT.Tests
         [Fact]
         public void QuotesShowEachPairsBid()
         {
-            App.Until(() => app.Ui(() => app.Field<ListBox>("symbolList").Items.Cast<string>().Any(i => i.StartsWith("BTCUSDT - 59"))));
+            App.Until(() => app.Ui(() => app.Field<ListBox>("quotesListBox").Items.Cast<string>().Any(i => i.StartsWith("BTCUSDT - 59"))));
         }
 
         [Fact]
@@ -152,13 +152,13 @@ namespace Binance_BOT.Tests
             if (app.Field<WebSocket>("socket") == null)
             {
                 app.Load(App.Secret, Idle);
-                app.Ui(() => app.Field<ListBox>("messageListBox").Items.Clear());
+                app.Ui(() => app.Field<ListBox>("bookListBox").Items.Clear());
                 app.Click("startButton");
-                App.Until(() => app.Ui(() => app.Field<ListBox>("messageListBox").Items.Count) > 0);
+                App.Until(() => app.Ui(() => app.Field<ListBox>("bookListBox").Items.Count) > 0);
             }
             app.Field<WebSocket>("socket").Close();
-            app.Ui(() => app.Field<ListBox>("messageListBox").Items.Clear());
-            App.Until(() => app.Ui(() => app.Field<ListBox>("messageListBox").Items.Count) > 0);
+            app.Ui(() => app.Field<ListBox>("bookListBox").Items.Clear());
+            App.Until(() => app.Ui(() => app.Field<ListBox>("bookListBox").Items.Count) > 0);
         }
 
         [Fact]
@@ -191,7 +191,7 @@ namespace Binance_BOT.Tests
         {
             app.Ui(() =>
             {
-                var grid = app.Field<DataGridView>("balanceGrid");
+                var grid = app.Field<DataGridView>("tradeGrid");
                 grid.Rows.Clear();
                 var row = grid.Rows[grid.Rows.Add()];
                 app.Call("FormatGridRow", grid, new DataGridViewRowEventArgs(row));
@@ -211,15 +211,15 @@ namespace Binance_BOT.Tests
         {
             app.Ui(() =>
             {
-                var list = app.Field<ListBox>("symbolList");
+                var list = app.Field<ListBox>("quotesListBox");
                 app.SetField("prices", new Dictionary<string, double> { ["AAA"] = 0.51, ["BBB"] = 0.5, ["CCC"] = 0.2 });
                 app.Call("FilterPrices", null, EventArgs.Empty);
                 Assert.Equal(new[] { "AAA - 0.51" }, list.Items.Cast<string>().Select(i => i.Replace(',', '.')));
 
-                app.SetField("autoTrade", true);
+                app.SetField("filteringPrices", true);
                 app.SetField("prices", new Dictionary<string, double> { ["DDD"] = 2 });
                 app.Call("FilterPrices", null, EventArgs.Empty);
-                app.SetField("autoTrade", false);
+                app.SetField("filteringPrices", false);
                 Assert.Equal(new[] { "AAA - 0.51" }, list.Items.Cast<string>().Select(i => i.Replace(',', '.')));
             });
         }
