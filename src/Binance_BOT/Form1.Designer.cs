@@ -79,7 +79,7 @@ namespace Binance_BOT
             // 
             // mainSplitContainer
             // 
-            mainSplitContainer.BackColor = Onyx.Get();
+            mainSplitContainer.BackColor = PanelColor.Get();
             mainSplitContainer.Dock = (DockStyle)AppConfig.Get(792);
             mainSplitContainer.Location = new System.Drawing.Point(AppConfig.Get(796), AppConfig.Get(800));
             mainSplitContainer.Name = StringTable.Lookup(1010);
@@ -103,7 +103,7 @@ namespace Binance_BOT
             // 
             // connectionGroupBox
             // 
-            connectionGroupBox.BackColor = Onyx.Get();
+            connectionGroupBox.BackColor = PanelColor.Get();
             connectionGroupBox.Controls.Add(cancelButton);
             connectionGroupBox.Controls.Add(startButton);
             connectionGroupBox.Controls.Add(saveButton);
@@ -114,7 +114,7 @@ namespace Binance_BOT
             connectionGroupBox.Controls.Add(secretLabel);
             connectionGroupBox.Dock = (DockStyle)AppConfig.Get(852);
             connectionGroupBox.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(856), (FontStyle)AppConfig.Get(860), (GraphicsUnit)AppConfig.Get(864), (byte)AppConfig.Get(868));
-            connectionGroupBox.ForeColor = Juniper.Get();
+            connectionGroupBox.ForeColor = CaptionColor.Get();
             connectionGroupBox.Location = new System.Drawing.Point(AppConfig.Get(872), AppConfig.Get(876));
             connectionGroupBox.Name = StringTable.Lookup(1113);
             connectionGroupBox.Size = new System.Drawing.Size(AppConfig.Get(880), AppConfig.Get(884));
@@ -124,9 +124,9 @@ namespace Binance_BOT
             // 
             // cancelButton
             // 
-            cancelButton.BackColor = Quartz.Get();
+            cancelButton.BackColor = FieldColor.Get();
             cancelButton.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(896), (FontStyle)AppConfig.Get(900), (GraphicsUnit)AppConfig.Get(904), (byte)AppConfig.Get(908));
-            cancelButton.ForeColor = Onyx.Get();
+            cancelButton.ForeColor = PanelColor.Get();
             cancelButton.Location = new System.Drawing.Point(AppConfig.Get(912), AppConfig.Get(916));
             cancelButton.Name = StringTable.Lookup(1159);
             cancelButton.Size = new System.Drawing.Size(AppConfig.Get(920), AppConfig.Get(924));
@@ -137,10 +137,10 @@ namespace Binance_BOT
             // 
             // startButton
             // 
-            startButton.BackColor = Quartz.Get();
+            startButton.BackColor = FieldColor.Get();
             startButton.Enabled = AppConfig.Get(936) != 0;
             startButton.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(940), (FontStyle)AppConfig.Get(944), (GraphicsUnit)AppConfig.Get(948), (byte)AppConfig.Get(952));
-            startButton.ForeColor = Onyx.Get();
+            startButton.ForeColor = PanelColor.Get();
             startButton.Location = new System.Drawing.Point(AppConfig.Get(956), AppConfig.Get(960));
             startButton.Name = StringTable.Lookup(1203);
             startButton.Size = new System.Drawing.Size(AppConfig.Get(964), AppConfig.Get(968));
@@ -151,10 +151,10 @@ namespace Binance_BOT
             // 
             // saveButton
             // 
-            saveButton.BackColor = Quartz.Get();
+            saveButton.BackColor = FieldColor.Get();
             saveButton.Enabled = AppConfig.Get(980) != 0;
             saveButton.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(984), (FontStyle)AppConfig.Get(988), (GraphicsUnit)AppConfig.Get(992), (byte)AppConfig.Get(996));
-            saveButton.ForeColor = Onyx.Get();
+            saveButton.ForeColor = PanelColor.Get();
             saveButton.Location = new System.Drawing.Point(AppConfig.Get(1000), AppConfig.Get(1004));
             saveButton.Name = StringTable.Lookup(1253);
             saveButton.Size = new System.Drawing.Size(AppConfig.Get(1008), AppConfig.Get(1012));
@@ -165,9 +165,9 @@ namespace Binance_BOT
             // 
             // loadButton
             // 
-            loadButton.BackColor = Quartz.Get();
+            loadButton.BackColor = FieldColor.Get();
             loadButton.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(1024), (FontStyle)AppConfig.Get(1028), (GraphicsUnit)AppConfig.Get(1032), (byte)AppConfig.Get(1036));
-            loadButton.ForeColor = Onyx.Get();
+            loadButton.ForeColor = PanelColor.Get();
             loadButton.Location = new System.Drawing.Point(AppConfig.Get(1040), AppConfig.Get(1044));
             loadButton.Name = StringTable.Lookup(1287);
             loadButton.Size = new System.Drawing.Size(AppConfig.Get(1048), AppConfig.Get(1052));
@@ -210,10 +210,10 @@ namespace Binance_BOT
             // 
             // logGroupBox
             // 
-            logGroupBox.BackColor = Onyx.Get();
+            logGroupBox.BackColor = PanelColor.Get();
             logGroupBox.Controls.Add(logBox);
             logGroupBox.Dock = (DockStyle)AppConfig.Get(1152);
-            logGroupBox.ForeColor = Juniper.Get();
+            logGroupBox.ForeColor = CaptionColor.Get();
             logGroupBox.Location = new System.Drawing.Point(AppConfig.Get(1156), AppConfig.Get(1160));
             logGroupBox.Name = StringTable.Lookup(1441);
             logGroupBox.Size = new System.Drawing.Size(AppConfig.Get(1164), AppConfig.Get(1168));
@@ -223,7 +223,7 @@ namespace Binance_BOT
             // 
             // logBox
             // 
-            logBox.BackColor = Quartz.Get();
+            logBox.BackColor = FieldColor.Get();
             logBox.Dock = (DockStyle)AppConfig.Get(1180);
             logBox.Location = new System.Drawing.Point(AppConfig.Get(1184), AppConfig.Get(1188));
             logBox.Name = StringTable.Lookup(1497);
@@ -256,11 +256,11 @@ namespace Binance_BOT
             // 
             // tradeGroupBox
             // 
-            tradeGroupBox.BackColor = Onyx.Get();
+            tradeGroupBox.BackColor = PanelColor.Get();
             tradeGroupBox.Controls.Add(tradeGrid);
             tradeGroupBox.Dock = (DockStyle)AppConfig.Get(1264);
             tradeGroupBox.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(1268), (FontStyle)AppConfig.Get(1272), (GraphicsUnit)AppConfig.Get(1276), (byte)AppConfig.Get(1280));
-            tradeGroupBox.ForeColor = Cinder.Get();
+            tradeGroupBox.ForeColor = TradeCaptionColor.Get();
             tradeGroupBox.Location = new System.Drawing.Point(AppConfig.Get(1284), AppConfig.Get(1288));
             tradeGroupBox.Name = StringTable.Lookup(1584);
             tradeGroupBox.Size = new System.Drawing.Size(AppConfig.Get(1292), AppConfig.Get(1296));
@@ -271,7 +271,7 @@ namespace Binance_BOT
             // tradeGrid
             // 
             tradeGrid.AutoSizeColumnsMode = (DataGridViewAutoSizeColumnsMode)AppConfig.Get(1308);
-            tradeGrid.BackgroundColor = Quartz.Get();
+            tradeGrid.BackgroundColor = FieldColor.Get();
             tradeGrid.ColumnHeadersHeightSizeMode = (DataGridViewColumnHeadersHeightSizeMode)AppConfig.Get(1312);
             DataGridViewColumn[] tradeColumns = new DataGridViewColumn[AppConfig.Get(1316)];
             tradeColumns[AppConfig.Get(1320)] = pairColumn;
@@ -328,11 +328,11 @@ namespace Binance_BOT
             // 
             // bookGroupBox
             // 
-            bookGroupBox.BackColor = Onyx.Get();
+            bookGroupBox.BackColor = PanelColor.Get();
             bookGroupBox.Controls.Add(bookListBox);
             bookGroupBox.Dock = (DockStyle)AppConfig.Get(1396);
             bookGroupBox.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(1400), (FontStyle)AppConfig.Get(1404), (GraphicsUnit)AppConfig.Get(1408), (byte)AppConfig.Get(1412));
-            bookGroupBox.ForeColor = Juniper.Get();
+            bookGroupBox.ForeColor = CaptionColor.Get();
             bookGroupBox.Location = new System.Drawing.Point(AppConfig.Get(1416), AppConfig.Get(1420));
             bookGroupBox.Name = StringTable.Lookup(1859);
             bookGroupBox.Size = new System.Drawing.Size(AppConfig.Get(1424), AppConfig.Get(1428));
@@ -342,7 +342,7 @@ namespace Binance_BOT
             // 
             // bookListBox
             // 
-            bookListBox.BackColor = Quartz.Get();
+            bookListBox.BackColor = FieldColor.Get();
             bookListBox.Dock = (DockStyle)AppConfig.Get(1440);
             bookListBox.FormattingEnabled = AppConfig.Get(1444) != 0;
             bookListBox.ItemHeight = AppConfig.Get(1448);
@@ -365,11 +365,11 @@ namespace Binance_BOT
             // 
             // openOrdersGroupBox
             // 
-            openOrdersGroupBox.BackColor = Onyx.Get();
+            openOrdersGroupBox.BackColor = PanelColor.Get();
             openOrdersGroupBox.Controls.Add(openOrdersGrid);
             openOrdersGroupBox.Dock = (DockStyle)AppConfig.Get(1504);
             openOrdersGroupBox.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(1508), (FontStyle)AppConfig.Get(1512), (GraphicsUnit)AppConfig.Get(1516), (byte)AppConfig.Get(1520));
-            openOrdersGroupBox.ForeColor = Juniper.Get();
+            openOrdersGroupBox.ForeColor = CaptionColor.Get();
             openOrdersGroupBox.Location = new System.Drawing.Point(AppConfig.Get(1524), AppConfig.Get(1528));
             openOrdersGroupBox.Name = StringTable.Lookup(1949);
             openOrdersGroupBox.Size = new System.Drawing.Size(AppConfig.Get(1532), AppConfig.Get(1536));
@@ -383,7 +383,7 @@ namespace Binance_BOT
             openOrdersGrid.AllowUserToDeleteRows = AppConfig.Get(1552) != 0;
             openOrdersGrid.AllowUserToResizeRows = AppConfig.Get(1556) != 0;
             openOrdersGrid.AutoSizeColumnsMode = (DataGridViewAutoSizeColumnsMode)AppConfig.Get(1560);
-            openOrdersGrid.BackgroundColor = Quartz.Get();
+            openOrdersGrid.BackgroundColor = FieldColor.Get();
             openOrdersGrid.ColumnHeadersHeightSizeMode = (DataGridViewColumnHeadersHeightSizeMode)AppConfig.Get(1564);
             DataGridViewColumn[] openOrderColumns = new DataGridViewColumn[AppConfig.Get(1568)];
             openOrderColumns[AppConfig.Get(1572)] = orderSymbolColumn;
@@ -422,11 +422,11 @@ namespace Binance_BOT
             // 
             // quotesGroupBox
             // 
-            quotesGroupBox.BackColor = Onyx.Get();
+            quotesGroupBox.BackColor = PanelColor.Get();
             quotesGroupBox.Controls.Add(quotesListBox);
             quotesGroupBox.Dock = (DockStyle)AppConfig.Get(1644);
             quotesGroupBox.Font = new System.Drawing.Font(StringTable.Lookup(1072), AppConfig.GetSingle(1648), (FontStyle)AppConfig.Get(1652), (GraphicsUnit)AppConfig.Get(1656), (byte)AppConfig.Get(1660));
-            quotesGroupBox.ForeColor = Juniper.Get();
+            quotesGroupBox.ForeColor = CaptionColor.Get();
             quotesGroupBox.Location = new System.Drawing.Point(AppConfig.Get(1664), AppConfig.Get(1668));
             quotesGroupBox.Name = StringTable.Lookup(2189);
             quotesGroupBox.Size = new System.Drawing.Size(AppConfig.Get(1672), AppConfig.Get(1676));
@@ -436,7 +436,7 @@ namespace Binance_BOT
             // 
             // quotesListBox
             // 
-            quotesListBox.BackColor = Quartz.Get();
+            quotesListBox.BackColor = FieldColor.Get();
             quotesListBox.Dock = (DockStyle)AppConfig.Get(1688);
             quotesListBox.FormattingEnabled = AppConfig.Get(1692) != 0;
             quotesListBox.ItemHeight = AppConfig.Get(1696);

@@ -2,19 +2,19 @@ using System.Drawing;
 
 namespace Metadata
 {
-    internal sealed class Onyx
+    internal sealed class PanelColor
     {
         internal static Color Get() { return Color.FromArgb(33, 37, 43); }
     }
-    internal sealed class Quartz
+    internal sealed class FieldColor
     {
         internal static Color Get() { return Color.FromArgb(236, 239, 241); }
     }
-    internal sealed class Juniper
+    internal sealed class CaptionColor
     {
         internal static Color Get() { return Color.FromArgb(46, 184, 92); }
     }
-    internal sealed class Cinder
+    internal sealed class TradeCaptionColor
     {
         internal static Color Get() { return Color.FromArgb(178, 186, 190); }
     }

@@ -1,24 +1,24 @@
 namespace Metadata
 {
-    internal sealed class Fjord
+    internal sealed class LabelHolder
     {
         internal static string Label;
     }
-    internal sealed class Lattice
+    internal sealed class PriceTableHolder
     {
         /// <summary>
         /// Null until assigned, since no initializer exists; keys are trading pair strings.
         /// </summary>
         internal static System.Collections.Generic.Dictionary<string, double> PriceTable;
     }
-    internal sealed class Vertex
+    internal sealed class PendingOrdersHolder
     {
         /// <summary>
         /// Starts null; every reader must tolerate that before assignment.
         /// </summary>
         internal static System.Collections.Generic.List<Binance_BOT.Binance.OpenOrders> PendingOrders;
     }
-    internal sealed class Lathe
+    internal sealed class SymbolsHolder
     {
         internal static string[] Symbols;
     }
