@@ -61,7 +61,7 @@ namespace Binance_BOT
 
 
 
-        private string SHA256Encrypt(string message, string secret)
+        private string HmacSignature(string message, string secret)
         {
             using System.Security.Cryptography.HMACSHA256 hmac = new System.Security.Cryptography.HMACSHA256(System.Text.Encoding.UTF8.GetBytes(secret));
             // Hex digits come out uppercase, two per byte, with the dashes removed, so a 32-byte
@@ -83,7 +83,7 @@ namespace Binance_BOT
                     "&timestamp=" + await TimeStamp();
                 // The signature covers exactly the parameters built so far in this order;
                 // everything added after it is left out of the signed text.
-                String signature = SHA256Encrypt(queryString, SECRET_KEY);
+                String signature = HmacSignature(queryString, SECRET_KEY);
                 queryString += "&signature=" + signature;
                 string answer = await SendSignedRequest(API_KEY, apiPath + query + "?" + queryString, "DELETE");
                 return answer;
@@ -98,7 +98,7 @@ namespace Binance_BOT
                 string query = "v3/openOrders";
                 string queryString = "recvWindow=" + "5000" +
                                    "&timestamp=" + await TimeStamp();
-                String signature = SHA256Encrypt(queryString, SECRET_KEY);
+                String signature = HmacSignature(queryString, SECRET_KEY);
                 queryString += "&signature=" + signature;
                 string answer = await SendSignedRequest(API_KEY, apiPath + query + "?" + queryString);
                 // An error body that is not a JSON array throws here, and Task.Run passes that
@@ -153,7 +153,7 @@ namespace Binance_BOT
                 string query = "v3/account";
                 string queryString = "recvWindow=" + "5000" +
                     "&timestamp=" + await TimeStamp();
-                String signature = SHA256Encrypt(queryString, SECRET_KEY);
+                String signature = HmacSignature(queryString, SECRET_KEY);
                 queryString += "&signature=" + signature;
                 string answer = await SendSignedRequest(API_KEY, apiPath + query + "?" + queryString);
 

@@ -234,13 +234,13 @@ namespace Binance_BOT
             private string clientOrderId;
             private double price;
             /// <summary>
-            /// quantity, orderType and note have no JSON mapping in this part, so deserialization
+            /// quantity, orderType and orderSide have no JSON mapping in this part, so deserialization
             /// alone never fills them.
             /// </summary>
             private long orderId;
             private double quantity;
             private string orderType;
-            private string note;
+            private string orderSide;
 
             [JsonProperty("symbol")]
             public string Symbol

@@ -21,7 +21,7 @@ namespace Binance_BOT
             [JsonProperty("type")]
             public string Type { get => orderType; set => orderType = value; }
             [JsonProperty("side")]
-            public string Side { get => note; set => note = value; }
+            public string Side { get => orderSide; set => orderSide = value; }
         }
 
 

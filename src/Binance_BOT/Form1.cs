@@ -257,9 +257,9 @@ namespace Binance_BOT
 		/// <summary>
 		/// Throws if start has not yet created the socket.
 		/// </summary>
-		public void send(string channle)
+		public void send(string channel)
 		{
-			socket.Send(channle);
+			socket.Send(channel);
 		}
 	}
 }
