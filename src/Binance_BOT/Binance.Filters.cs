@@ -20,9 +20,8 @@ namespace Binance_BOT
         /// </summary>
         public async static Task<bool> isFilter()
         {
-            string prefix = "";
             string str_uri = apiPath + StringTable.Lookup(2784);
-            string exchangeInfoFilters = await SendSignedRequest(prefix, str_uri);
+            string exchangeInfoFilters = await SendSignedRequest("", str_uri);
             // An empty reply is treated like a failure: every lookup is set to null rather than
             // left holding older values.
             if (exchangeInfoFilters.Length < 1)

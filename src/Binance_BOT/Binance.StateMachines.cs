@@ -22,7 +22,6 @@ namespace Binance_BOT
         {
             public int State;
             public AsyncTaskMethodBuilder<List<Quotes>> Builder;
-            private string pathPrefix;
             private string requestPath;
             private string responseJson;
             private string awaitedText;
@@ -38,9 +37,8 @@ namespace Binance_BOT
                     TaskAwaiter<string> taskAwaiter;
                     if (num != 0)
                     {
-                        pathPrefix = "";
                         requestPath = apiPath + StringTable.Lookup(2733);
-                        taskAwaiter = SendSignedRequest(pathPrefix, requestPath).GetAwaiter();
+                        taskAwaiter = SendSignedRequest("", requestPath).GetAwaiter();
                         if (!taskAwaiter.IsCompleted)
                         {
                             // Set the state and keep the awaiter before registering the
@@ -139,7 +137,6 @@ namespace Binance_BOT
         {
             public int State;
             public AsyncTaskMethodBuilder<List<SymbolDetails>> Builder;
-            private string pathPrefix;
             private string requestPath;
             private string responseJson;
             private Info info;
@@ -158,11 +155,10 @@ namespace Binance_BOT
                     TaskAwaiter<string> taskAwaiter;
                     if (num != 0)
                     {
-                        pathPrefix = "";
-                        // An empty prefix goes with this path, just as in the quotes request. Only
+                        // An empty API key goes with this path, just as in the quotes request. Only
                         // the looked-up path suffix differs.
                         requestPath = apiPath + StringTable.Lookup(2784);
-                        taskAwaiter = SendSignedRequest(pathPrefix, requestPath).GetAwaiter();
+                        taskAwaiter = SendSignedRequest("", requestPath).GetAwaiter();
                         if (!taskAwaiter.IsCompleted)
                         {
                             State = num = 0;
